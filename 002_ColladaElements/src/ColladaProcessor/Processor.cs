@@ -235,8 +235,8 @@ namespace ColladaProcessor
                         }
 
                         // Dictionary.Add throws if a second controller instance maps to the same
-                        // geometry ID.
-                        materialsFromMeshName.Add(instanceController.Url.Skin.Geometry.ID, materials);
+                        // geometry name.
+                        materialsFromMeshName.Add(instanceController.Url.Skin.Geometry.Name, materials);
                     }
                 }
                 if (element is InstanceGeometry)

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using OpenTK;
 using OpenTK.Graphics;
+using OpenTK.Graphics.OpenGL;
 
 namespace ModelPreviewControlLibrary
 {
@@ -458,12 +459,12 @@ namespace ModelPreviewControlLibrary
                 // interpolation linear only
                 if (anim.StrideValues == 3)     // for location and scale
                 {
-                    value.X = rate * anim.Values[3 * i] +
-                        (1.0f - rate) * anim.Values[3 * (i + 1)];
-                    value.Y = rate * anim.Values[3 * i + 1] +
-                        (1.0f - rate) * anim.Values[3 * (i + 1) + 1];
-                    value.Z = rate * anim.Values[3 * i + 2] +
-                        (1.0f - rate) * anim.Values[3 * (i + 1) + 2];
+                    value.X = (1.0f - rate) * anim.Values[3 * i] +
+                        rate * anim.Values[3 * (i + 1)];
+                    value.Y = (1.0f - rate) * anim.Values[3 * i + 1] +
+                        rate * anim.Values[3 * (i + 1) + 1];
+                    value.Z = (1.0f - rate) * anim.Values[3 * i + 2] +
+                        rate * anim.Values[3 * (i + 1) + 2];
                 }
                 else if (anim.StrideValues == 1)// for rotate
                 {

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ColladaProcessor;
+using ModelPreviewControlLibrary;
+using Xunit;
+
+[CollectionDefinition("WinForms", DisableParallelization = true)]
+public class WinFormsCollection { }
+
+public class ColladaTests
+{
+    static readonly string Model = Path.Combine(Path.GetDirectoryName(typeof(ColladaTests).Assembly.Location), "data", "model.dae");
+
+    static Processor Process()
+    {
+        Processor processor = new Processor();
+        processor.Process(ColladaElements.Root.Load(Model));
+        return processor;
+    }
+
+    [Fact]
+    public void ProcessBuildsMeshesBoundsAndSkeleton()
+    {
+        Processor p = Process();
+        // quad (skinned, geometry id differs from its name) and plate
+        Assert.Equal(new[] { "quad", "plate" }, p.Meshes.Select(m => m.Name));
+        Assert.Equal(6, p.Meshes[0].VertexCount);
+        Assert.Equal("skin_sym", p.Meshes[0].materialNames[0]);
+        Assert.Equal("plate_sym", p.Meshes[1].materialNames[0]);
+        // bind_shape_matrix lifts the quad by 1 in Y
+        Assert.Equal(2f, p.Meshes[0].Positions.Max(v => v.Y));
+        Assert.Equal(-2f, p.Left);
+        Assert.Equal(2f, p.Top);
+        Assert.Equal(-4f, p.Back);
+        Assert.Equal(new[] { "Root", "Arm", "Model", "Plate" }, p.Skelton.Select(j => j.Name));
+        Assert.Equal(0, p.Skelton[1].ParentPos);
+        Assert.Single(p.Animations);
+        Assert.Equal("Arm", p.Animations[0].TargetJointName);
+    }
+
+    [Fact]
+    public void SkinnedVertexFollowsTheBone()
+    {
+        Processor p = Process();
+        Joint arm = p.Skelton[1];
+        // Arm world = parent (identity translate) * translate(1,0,0) * rotate(z, 90 degrees)
+        Matrix44 root = new Matrix44(); root.Identity();
+        Matrix44 t = new Matrix44(); t.SetTranslation(1, 0, 0);
+        Matrix44 r = new Matrix44(); r.SetRotation(0, 0, 2, (float)Math.PI / 2);
+        Matrix44 skin = root * t * r * arm.InvBindPose;
+        // top right corner of the quad after the bind shape matrix: (1, 2, 0)
+        Vector3 corner = p.Meshes[0].Positions[2];
+        Vector4 v = new Vector4 { X = corner.X, Y = corner.Y, Z = corner.Z, W = 1 };
+        // inverse bind (0,2,0), rotate (-2,0,0), translate (-1,0,0); half weighted with Root: (0,1,0)
+        Vector4 posed = (0.5f * skin + 0.5f * p.Skelton[0].InvBindPose) * v;
+        Assert.Equal(0f, posed.X, 4);
+        Assert.Equal(1f, posed.Y, 4);
+        Assert.Equal(0f, posed.Z, 4);
+        Assert.Equal(1f, posed.W, 4);
+        Assert.Equal(1f, v.X);
+    }
+
+    [Fact]
+    public void GetModelParamListsTexturesAndFrames()
+    {
+        List<string> textures = new List<string>();
+        int frames;
+        Assert.True(new ModelLoader().GetModelParam(Model, textures, out frames));
+        Assert.Equal(new[] { "skin.dds", "plate.tga" }, textures);
+        Assert.Equal(60, frames);
+        Assert.False(new ModelLoader().GetModelParam("missing.dae", textures, out frames));
+    }
+
+    [Fact]
+    public void ImageDDSLoadsDdsAndTga()
+    {
+        string dir = Path.GetDirectoryName(Model);
+        Bitmap dds = ColladaRenderer.ImageDDS.Current.LoadImageFromFile(Path.Combine(dir, "skin.dds"));
+        Assert.Equal(new Size(4, 4), dds.Size);
+        Assert.Equal(Color.White.ToArgb(), dds.GetPixel(0, 0).ToArgb());
+        Assert.Equal(Color.Red.ToArgb(), dds.GetPixel(1, 0).ToArgb());
+        Bitmap tga = ColladaRenderer.ImageDDS.Current.LoadImageFromFile(Path.Combine(dir, "plate.tga"));
+        Assert.Equal(new Size(2, 2), tga.Size);
+        // stored bottom-up: the first stored pixel (blue) is the bottom left one
+        Assert.Equal(Color.Blue.ToArgb(), tga.GetPixel(0, 1).ToArgb());
+        Assert.Equal(Color.Yellow.ToArgb(), tga.GetPixel(0, 0).ToArgb());
+        Assert.Null(ColladaRenderer.ImageDDS.Current.LoadImageFromFile(Model));
+    }
+}
+
+[Collection("WinForms")]
+public class ModelPreviewControlTests
+{
+    [Fact]
+    public void LoadModelRendersTheFirstKeyPose()
+    {
+        string dir = Path.Combine(Path.GetDirectoryName(typeof(ColladaTests).Assembly.Location), "data");
+        using (Form form = new Form())
+        using (ModelPreviewControl preview = new ModelPreviewControl())
+        {
+            preview.Size = new Size(200, 200);
+            form.Controls.Add(preview);
+            form.Show();
+            Dictionary<string, string> textures = new Dictionary<string, string>
+            {
+                { "skin.dds", Path.Combine(dir, "skin.dds") },
+                { "plate.tga", Path.Combine(dir, "plate.tga") },
+            };
+            Assert.True(preview.LoadModel(Path.Combine(dir, "model.dae"), textures));
+            Processor p = (Processor)typeof(ModelPreviewControl)
+                .GetField("processor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview);
+            // frame 0 of the animation: the first key (1 0 0), not the second (1 1 0)
+            Vector4 translate = p.Skelton[1].Transforms[0];
+            Assert.Equal(1f, translate.X);
+            Assert.Equal(0f, translate.Y);
+            Assert.False(preview.LoadModel(Path.Combine(dir, "missing.dae"), textures));
+            form.Close();
+        }
+    }
+}
