@@ -13,8 +13,6 @@ namespace GTrace
     using Microsoft.Win32;
 
     using GTrace;
-    using G_Trace;
-    using M_Model_Draw;
 
     /// <summary>
     /// メインフォーム

@@ -4,8 +4,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
+using GTrace;
 
-namespace GTrace
+namespace NopperiControls
 {
     /// <summary>
     /// Owner-drawn button: OnPaint paints background, border, icon and a bold caption with an

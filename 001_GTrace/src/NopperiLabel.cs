@@ -3,14 +3,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using GTrace;
 
-namespace GTrace
+namespace NopperiControls
 {
 	/// <summary>
 	/// Label that fills its bounds with BackgroundColor, scales text from MainForm.width, and fits
 	/// an optional Image to 80% of its height.
 	/// </summary>
-	public class SelritoLabel : System.Windows.Forms.Label
+	public class NopperiLabel : System.Windows.Forms.Label
 	{
 		private System.ComponentModel.IContainer components;
 
@@ -29,7 +30,7 @@ namespace GTrace
 		private int fontSize = 8;
 
 
-		public SelritoLabel()
+		public NopperiLabel()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();			
