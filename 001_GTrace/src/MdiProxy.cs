@@ -48,6 +48,7 @@ namespace GTrace
             this.dataView = new GTrace.DataView();
             this.panel1 = new System.Windows.Forms.Panel();
             this.button_closeTab = new System.Windows.Forms.Label();
+            this.button_newTab = new System.Windows.Forms.Button();
             this.checkBox_transparent = new System.Windows.Forms.CheckBox();
             this.tabControl = new GTrace.TabControlEx();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -86,6 +87,7 @@ namespace GTrace
             resources.ApplyResources(this.panel1, "panel1");
             this.panel1.BackgroundImage = null;
             this.panel1.Controls.Add(this.button_closeTab);
+            this.panel1.Controls.Add(this.button_newTab);
             this.panel1.Controls.Add(this.checkBox_transparent);
             this.panel1.Controls.Add(this.tabControl);
             this.panel1.Font = null;
@@ -101,6 +103,14 @@ namespace GTrace
             this.button_closeTab.Font = null;
             this.button_closeTab.Image = global::GTrace.Properties.Resources.CloseTabHS_Light;
             this.button_closeTab.Name = "button_closeTab";
+            // 
+            // button_newTab
+            // 
+            resources.ApplyResources(this.button_newTab, "button_newTab");
+            this.button_newTab.Image = global::GTrace.Properties.Resources.NewDocumentHS;
+            this.button_newTab.Name = "button_newTab";
+            this.button_newTab.UseVisualStyleBackColor = true;
+            this.button_newTab.Click += new System.EventHandler(this.button_newTab_Click);
             // 
             // checkBox_transparent
             // 
@@ -186,6 +196,7 @@ namespace GTrace
         private System.Windows.Forms.CheckBox checkBox_transparent;
         private System.Windows.Forms.ImageList imageList;
         private System.Windows.Forms.Label button_closeTab;
+        private System.Windows.Forms.Button button_newTab;
         public MainForm owner;
         private FontSize recentOldSize;
 
