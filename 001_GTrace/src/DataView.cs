@@ -50,19 +50,19 @@ namespace GTrace
         {
             toolStrip = new ToolStrip();
             button_open = addButton(Properties.Resources.OpenHH, "開く", button_open_Click);
-            button_save = addButton(Properties.Resources.SaveHH, "上書き保存", button_save_Click);
+            button_save = addButton(Properties.Resources.SaveHH, "保存", button_save_Click);
             button_saveAs = addButton(Properties.Resources.saveHS, "名前を付けて保存", button_saveAs_Click);
             button_allSave = addButton(Properties.Resources.AllSaveHH, "すべて保存", button_allSave_Click);
-            button_export = addButton(Properties.Resources.TableHH, "エクスポート", button_export_Click);
-            button_print = addButton(Properties.Resources.PrintHH, "印刷 (カラー)", button_print_Click);
-            button_monoPrint = addButton(Properties.Resources.PrintHS, "印刷 (モノクロ)", button_print_Click);
+            button_export = addButton(Properties.Resources.TableHH, "書き出し", button_export_Click);
+            button_print = addButton(Properties.Resources.PrintHH, "印刷", button_print_Click);
+            button_monoPrint = addButton(Properties.Resources.PrintHS, "モノクロ印刷", button_print_Click);
             toolStrip.Items.Add(new ToolStripSeparator());
             button_pickUp = addButton(Properties.Resources.FilterHH, "抽出", button_pickUp_Click);
             button_play = addButton(Properties.Resources.PlayHH, Properties.Resources.str_PlayDialog_Play, button_play_Click);
             button_zoomIn = addButton(Properties.Resources.ZoomIn, "拡大", button_zoom_Click);
             button_zoomOut = addButton(Properties.Resources.ZoomOut, "縮小", button_zoom_Click);
-            button_mode = addButton(Properties.Resources.chartHH, "表示形式 (重ねる/分ける)", button_mode_Click);
-            button_type = addButton(Properties.Resources.graphhs, "グラフの種類 (線/棒)", button_type_Click);
+            button_mode = addButton(Properties.Resources.chartHH, "重ねる/分ける", button_mode_Click);
+            button_type = addButton(Properties.Resources.graphhs, "線/棒", button_type_Click);
 
             checkBoxPanel = new Panel();
             checkBoxPanel.Dock = DockStyle.Top;
@@ -120,7 +120,7 @@ namespace GTrace
         private ToolStripButton addButton(Image image, string text, EventHandler click)
         {
             ToolStripButton button = new ToolStripButton(text, image, click);
-            button.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            button.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             toolStrip.Items.Add(button);
             return button;
         }

@@ -86,6 +86,7 @@ namespace GTrace
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.panel5 = new System.Windows.Forms.Panel();
             this.button_add = new System.Windows.Forms.Button();
+            this.button_selectFromProfile = new System.Windows.Forms.Button();
             this.textBox_name = new HintableTextBox();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel6 = new System.Windows.Forms.Panel();
@@ -610,6 +611,7 @@ namespace GTrace
             // 
             this.panel5.BackColor = System.Drawing.Color.FromArgb(120, 120, 120);
             this.panel5.Controls.Add(this.button_add);
+            this.panel5.Controls.Add(this.button_selectFromProfile);
             this.panel5.Controls.Add(this.label1);
             this.panel5.Controls.Add(this.textBox_name);
             resources.ApplyResources(this.panel5, "panel5");
@@ -621,6 +623,13 @@ namespace GTrace
             this.button_add.Name = "button_add";
             this.button_add.UseVisualStyleBackColor = true;
             this.button_add.Click += new System.EventHandler(this.button_add_Click);
+            // 
+            // button_selectFromProfile
+            // 
+            resources.ApplyResources(this.button_selectFromProfile, "button_selectFromProfile");
+            this.button_selectFromProfile.Name = "button_selectFromProfile";
+            this.button_selectFromProfile.UseVisualStyleBackColor = true;
+            this.button_selectFromProfile.Click += new System.EventHandler(this.button_selectFromProfile_Click);
             // 
             // textBox_name
             // 
@@ -814,6 +823,7 @@ namespace GTrace
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Button button_add;
+        private System.Windows.Forms.Button button_selectFromProfile;
         private System.Windows.Forms.Label label_nowGravityMode;
         private System.Windows.Forms.Panel panel9;
         private System.Windows.Forms.Panel panel10;
