@@ -133,7 +133,6 @@ namespace GTrace
         public void apply()
         {
             dataList = owner.list;
-            unsaved = false;
             protter.setLog(dataList);
             listView.VirtualListSize = dataList.count;
             Initialize();

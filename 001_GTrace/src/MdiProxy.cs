@@ -538,6 +538,7 @@ namespace GTrace
             if (getCurrentTabName() == Properties.Resources.str_MdiProxy_NoTitle)
             {
                 apply(title);
+                getCurrentTab().fullPath = fullPath;
 
                 if (unsaved)
                 {

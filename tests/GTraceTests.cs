@@ -1,0 +1,230 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GTrace;
+using Xunit;
+
+/// <summary>
+/// Screens and the data view, through MainForm as the program builds them.
+/// </summary>
+[Collection("WinForms")]
+public class GTraceScreenTests : IDisposable
+{
+    static readonly string Data = Path.Combine(Path.GetDirectoryName(typeof(GTraceScreenTests).Assembly.Location), "data");
+    readonly string temp = Path.Combine(Path.GetTempPath(), "gtrace-tests-" + Guid.NewGuid().ToString("N"));
+    readonly MainForm main;
+
+    public GTraceScreenTests()
+    {
+        Directory.CreateDirectory(temp);
+        // MainForm opens the files named on the command line; the runner's own files are not data
+        Environment.CurrentDirectory = temp;
+        MainForm.settings = new Settings();
+        main = new MainForm();
+        main.Show();
+        Application.DoEvents();
+        // the Excel report template lies beside the program
+        Environment.CurrentDirectory = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
+    }
+
+    public void Dispose()
+    {
+        MainForm.settings.config.unsaveWarn = false;
+        main.Close();
+        main.Dispose();
+        Directory.Delete(temp, true);
+    }
+
+    static T field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    }
+
+    [Fact]
+    public void EachScreenOpens()
+    {
+        main.changeMode(Mode.VIEW);
+        Application.DoEvents();
+        main.changeMode(Mode.STARTMENU);
+        foreach (Form dialog in new Form[] { new PreferenceDialog(), new ProfileEditor(), new PickUpDialog() })
+        {
+            dialog.Show(main);
+            Application.DoEvents();
+            Assert.True(dialog.Controls.Count > 0 && dialog.ClientSize.Width > 100);
+            dialog.Close();
+            dialog.Dispose();
+        }
+    }
+
+    [Fact]
+    public void ProfileEditorListsAgreeWithCompatible()
+    {
+        using (ProfileEditor editor = new ProfileEditor())
+        {
+            DomainUpDown sampling = field<DomainUpDown>(editor, "domainUpDown_sampling");
+            DomainUpDown interval = field<DomainUpDown>(editor, "domainUpDown_interval");
+            Assert.Equal(Compatible.profileSamplingRateToVL.Select(Compatible.getSamplingRateString), sampling.Items.Cast<string>());
+            Assert.Equal(Compatible.profileIntervalToVL.Select(Compatible.getIntervalName), interval.Items.Cast<string>());
+            for (int p = 0; p < Compatible.profileSamplingRateToVL.Length; p++)
+                Assert.Equal(p, Compatible.vlToProfileSamplingRate[Compatible.profileSamplingRateToVL[p]]);
+        }
+    }
+
+    DataView load(string path)
+    {
+        main.dataView.loadFile(path);
+        return main.dataView.getCurrentTab();
+    }
+
+    [Fact]
+    public void LoadSaveRoundTripThroughDataView()
+    {
+        DataView view = load(Path.Combine(Data, "sample.gtr"));
+        Assert.Equal("sample.gtr", main.dataView.getCurrentTabName());
+        LogDataList list = view.getDataList();
+        Assert.Equal(40, list.count);
+        Assert.Equal(7, list.gMenInfo.serial);
+
+        string saved = Path.Combine(temp, "copy.gtr");
+        Assert.False(view.saveFile(saved));
+        Assert.Equal(saved, view.fullPath);
+        Assert.False(view.getUnsaved());
+
+        LogDataList again = load(saved).getDataList();
+        Assert.NotSame(list, again);
+        Assert.Equal(list.count, again.count);
+        Assert.Equal(list[5].dateTime, again[5].dateTime);
+        Assert.Equal(list[5].xAxis, again[5].xAxis, 3);
+        Assert.Equal("start", again[0].note);
+        Assert.Equal(Compatible.getGmenProductName(list.gMenInfo), again.gMenInfo.model);
+    }
+
+    [Fact]
+    public void LoadReportsBrokenFiles()
+    {
+        string notData = Path.Combine(temp, "other.xml");
+        File.WriteAllText(notData, "<other/>");
+        int tabs = main.dataView.getOpenedTabCount();
+        // the error box is closed by the user; here a timer answers it
+        Timer closer = new Timer { Interval = 200 };
+        string shown = null;
+        closer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                if (f != main && f.Visible) { shown = f.Text; f.Close(); }
+        };
+        closer.Start();
+        main.dataView.loadFile(notData);
+        closer.Stop();
+        Assert.Equal(GTrace.Properties.Resources.appTitle, shown);
+        Assert.Equal(tabs, main.dataView.getOpenedTabCount());
+    }
+
+    [Fact]
+    public void ExportsWriteCsvSylkAndExcelReport()
+    {
+        DataView view = load(Path.Combine(Data, "sample.gtr"));
+        GTrace.Record first = view.getDataList()[0];
+
+        string csv = Path.Combine(temp, "out.csv");
+        view.export(csv, 1);
+        string[] lines = File.ReadAllLines(csv);
+        Assert.Equal(41, lines.Length);
+        Assert.StartsWith(GTrace.Properties.Resources.str_LogData_DateTime + "," + GTrace.Properties.Resources.str_DataView_XAxis + "(G)", lines[0]);
+        Assert.Equal("2026/12/01 10.00.10.000,0.000,-0.100,1.000,1.005,23.500,45.000,start", lines[1]);
+
+        string slk = Path.Combine(temp, "out.slk");
+        view.export(slk, 2);
+        string sylk = File.ReadAllText(slk);
+        Assert.StartsWith("ID;PGTR\n", sylk);
+        Assert.Contains("C;Y2;X2;K\"0.000\"\n", sylk);
+        Assert.EndsWith("\nE", sylk);
+
+        string xls = Path.Combine(temp, "out.xls");
+        view.export(xls, 3);
+        using (FileStream stream = File.OpenRead(xls))
+        {
+            NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(1);
+            Assert.Equal(first.xAxis, sheet.GetRow(1).GetCell(1).NumericCellValue, 3);
+            Assert.Equal(40, sheet.GetRow(1).GetCell(11).NumericCellValue);
+            Assert.Equal("2026/12/01 10:00", sheet.GetRow(5).GetCell(9).StringCellValue);
+        }
+    }
+
+    [Fact]
+    public void PickUpKeepsRecordsInsideEveryRange()
+    {
+        DataView view = load(Path.Combine(Data, "sample.gtr"));
+        Range[] ranges = Enumerable.Range(0, 6).Select(i => new Range()).ToArray();
+        ranges[GraphColumn.X].min = 0.2;
+        ranges[GraphColumn.TEMP].max = 25.0;
+        view.pickUp(ranges, false);
+        LogDataList picked = main.dataView.getCurrentTab().getDataList();
+        Assert.NotSame(view.getDataList(), picked);
+        Assert.True(picked.count > 0 && picked.count < 40);
+        Assert.All(picked.list, r => Assert.True(r.xAxis >= 0.2 && r.temperature <= 25.0));
+        Assert.Equal(view.getDataList().list.Count(r => r.xAxis >= 0.2 && r.temperature <= 25.0), picked.count);
+        Assert.True(main.dataView.getCurrentTab().getUnsaved());
+        Assert.Contains("X[0.2,]", picked.extract);
+    }
+
+    [Fact]
+    public void SaveWithoutPathReturnsTrueWhenCancelled()
+    {
+        main.list = new LogDataList();
+        main.listApply("untitled", true);
+        DataView view = main.dataView.getCurrentTab();
+        Timer closer = new Timer { Interval = 300 };
+        closer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                if (f != main && f.Visible) f.Close();
+        };
+        closer.Start();
+        Assert.True(view.saveFile());
+        closer.Stop();
+        Assert.Equal("", view.fullPath);
+        Assert.True(view.getUnsaved());
+    }
+}
+
+public class SettingsTests
+{
+    [Fact]
+    public void SaveAndRestoreKeepColorsProfilesAndPresets()
+    {
+        string home = Path.Combine(Path.GetTempPath(), "gtrace-settings-" + Guid.NewGuid().ToString("N"));
+        string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        try
+        {
+            Settings settings = new Settings();
+            settings.config.colors2[1] = System.Drawing.Color.FromArgb(1, 2, 3);
+            settings.config.csvSettings.gType = GravityType.GAL;
+            settings.profiles.list.Add(new Settings.Profile { name = "a", id = 3 });
+            Settings.PickUpPreset preset = new Settings.PickUpPreset { name = "p" };
+            preset.add(2, -1.5, double.MaxValue);
+            settings.config.pickUpPresets.Add(preset);
+            settings.save();
+
+            Settings restored = new Settings();
+            restored.restore();
+            Assert.Equal("#010203", restored.config.startMenuColors[1]);
+            Assert.Equal(System.Drawing.Color.FromArgb(1, 2, 3).ToArgb(), restored.config.colors2[1].ToArgb());
+            Assert.Equal(GravityType.GAL, restored.config.gravityType);
+            Assert.Equal(0, restored.profiles.idSearch(3));
+            Assert.Equal(-1, restored.profiles.nameSearch("b"));
+            Assert.Equal(6, restored.templetes.list.Count);
+            Assert.Null(restored.config.pickUpPresets[0][0]);
+            Assert.Equal(-1.5, restored.config.pickUpPresets[0][2].min);
+            Assert.Equal(System.Drawing.ColorTranslator.FromHtml(restored.config.columnColors[0]), restored.getColumnColor(0));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
+            if (Directory.Exists(home)) Directory.Delete(home, true);
+        }
+    }
+}
