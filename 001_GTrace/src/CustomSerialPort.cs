@@ -23,6 +23,15 @@ namespace GTrace
     public class CustomSerialPort : SerialPort
     {
         /// <summary>
+        /// 受信済みのデータを返す。何も無ければ待たずに ""。
+        /// (Mono の SerialPort.ReadExisting は受信が無いと ReadTimeout まで待って例外になる)
+        /// </summary>
+        public new string ReadExisting()
+        {
+            return BytesToRead > 0 ? base.ReadExisting() : "";
+        }
+
+        /// <summary>
         /// 問い合わせて、先頭が prefix の応答行をカンマで分けて返す。
         /// </summary>
         private string[] query(string command, string prefix)
