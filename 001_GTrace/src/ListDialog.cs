@@ -26,12 +26,14 @@ namespace GTrace
 
             button_ok.Text = "OK";
             button_ok.DialogResult = DialogResult.OK;
-            button_ok.Location = new Point(136, 260);
+            button_ok.Location = new Point(124, 260);
+            button_ok.Size = new Size(82, 26);
             button_ok.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 
             button_cancel.Text = "キャンセル";
             button_cancel.DialogResult = DialogResult.Cancel;
-            button_cancel.Location = new Point(216, 260);
+            button_cancel.Location = new Point(210, 260);
+            button_cancel.Size = new Size(82, 26);
             button_cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 
             ClientSize = new Size(300, 292);

@@ -20,7 +20,7 @@ namespace GTrace
             button_close = new Button();
             timer = new Timer();
 
-            label.Text = "設定を送信しました。\nUSBケーブルをはずすと測定を開始します。";
+            label.Text = "設定を送信しました。\nUSBケーブルをはずしてください。";
             label.Image = Properties.Resources.sokutei_ima;
             label.ImageAlign = ContentAlignment.MiddleLeft;
             label.TextAlign = ContentAlignment.MiddleRight;
@@ -29,7 +29,8 @@ namespace GTrace
 
             button_close.Text = "閉じる";
             button_close.DialogResult = DialogResult.Cancel;
-            button_close.Location = new Point(272, 96);
+            button_close.Location = new Point(268, 96);
+            button_close.Size = new Size(84, 26);
 
             timer.Interval = 500;
             timer.Tick += timer_Tick;
@@ -80,12 +81,14 @@ namespace GTrace
 
             button_ok.Text = "OK";
             button_ok.DialogResult = DialogResult.OK;
-            button_ok.Location = new Point(56, 44);
+            button_ok.Location = new Point(48, 44);
+            button_ok.Size = new Size(84, 26);
             button_cancel.Text = "キャンセル";
             button_cancel.DialogResult = DialogResult.Cancel;
             button_cancel.Location = new Point(136, 44);
+            button_cancel.Size = new Size(84, 26);
 
-            ClientSize = new Size(216, 76);
+            ClientSize = new Size(228, 78);
             Controls.Add(picker);
             Controls.Add(button_ok);
             Controls.Add(button_cancel);
@@ -130,12 +133,14 @@ namespace GTrace
 
             button_ok.Text = "OK";
             button_ok.DialogResult = DialogResult.OK;
-            button_ok.Location = new Point(56, 44);
+            button_ok.Location = new Point(48, 44);
+            button_ok.Size = new Size(84, 26);
             button_cancel.Text = "キャンセル";
             button_cancel.DialogResult = DialogResult.Cancel;
             button_cancel.Location = new Point(136, 44);
+            button_cancel.Size = new Size(84, 26);
 
-            ClientSize = new Size(216, 76);
+            ClientSize = new Size(228, 78);
             Controls.Add(label);
             Controls.Add(numericUpDown_time);
             Controls.Add(button_ok);

@@ -36,7 +36,8 @@ namespace GTrace
             label_status.Text = Properties.Resources.str_OnlineMeasurementDialog_Start;
 
             button_stop.Text = "停止";
-            button_stop.Location = new Point(272, 96);
+            button_stop.Location = new Point(268, 96);
+            button_stop.Size = new Size(84, 26);
             button_stop.Click += button_stop_Click;
 
             timer.Interval = 100;
