@@ -190,6 +190,7 @@ public class GTraceScreenTests : IDisposable
     }
 }
 
+[Collection("WinForms")]
 public class SettingsTests
 {
     [Fact]

@@ -7,6 +7,7 @@ using Xunit;
 /// <summary>
 /// The shell32 stand-in, through MainForm's own FindExecutable declaration.
 /// </summary>
+[Collection("WinForms")]
 public class HelpTests
 {
     static int find(string file, string dir, StringBuilder result, string opener)
