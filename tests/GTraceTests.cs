@@ -59,6 +59,16 @@ public class GTraceScreenTests : IDisposable
     }
 
     [Fact]
+    public void StartButtonsStayOffWhileDisconnected()
+    {
+        MainForm.settings.config.currentProfile = new Settings.Profile();
+        StartMenu menu = field<StartMenu>(main, "startMenu");
+        menu.renewSelectedProfile();
+        Assert.False(field<NopperiControls.NopperiButton>(menu, "button_immediate").Enabled);
+        Assert.False(field<NopperiControls.NopperiButton>(menu, "button_scheduled").Enabled);
+    }
+
+    [Fact]
     public void ProfileEditorListsAgreeWithCompatible()
     {
         using (ProfileEditor editor = new ProfileEditor())

@@ -38,8 +38,9 @@ namespace GTrace {
         }
 
         /// <summary>
-        /// Enables the start buttons by profile presence only. changeStatus calls it last in the
-        /// CONNECTED case, so with no profile this overrides the enabling done there.
+        /// Enables the start buttons when a profile exists and the device is connected (the start
+        /// needs the device's gType). changeStatus calls it last in the CONNECTED case, so with no
+        /// profile this overrides the enabling done there.
         /// </summary>
         internal void renewSelectedProfile() {
             // 適用中のプロファイル　更新
@@ -47,7 +48,7 @@ namespace GTrace {
 
             //メニューに現在読み込んでいるプロファイルを表示．
             //読み込んでなかったら，開始メニューを操作不能にする．
-            if (MainForm.settings.config.currentProfile == null) {
+            if (MainForm.settings.config.currentProfile == null || MainForm.stat != ConnectStatus.CONNECTED) {
                 button_immediate.Enabled = false;
                 button_scheduled.Enabled = false;
             } else {
