@@ -49,19 +49,20 @@ namespace GTrace
         private void InitializeComponent()
         {
             toolStrip = new ToolStrip();
+            toolStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
             button_open = addButton(Properties.Resources.OpenHH, "開く", button_open_Click);
             button_save = addButton(Properties.Resources.SaveHH, "保存", button_save_Click);
-            button_saveAs = addButton(Properties.Resources.saveHS, "名前を付けて保存", button_saveAs_Click);
+            button_saveAs = addButton(Properties.Resources.saveHS, "別名で保存", button_saveAs_Click);
             button_allSave = addButton(Properties.Resources.AllSaveHH, "すべて保存", button_allSave_Click);
             button_export = addButton(Properties.Resources.TableHH, "書き出し", button_export_Click);
             button_print = addButton(Properties.Resources.PrintHH, "印刷", button_print_Click);
-            button_monoPrint = addButton(Properties.Resources.PrintHS, "モノクロ印刷", button_print_Click);
+            button_monoPrint = addButton(Properties.Resources.PrintHS, "白黒印刷", button_print_Click);
             toolStrip.Items.Add(new ToolStripSeparator());
             button_pickUp = addButton(Properties.Resources.FilterHH, "抽出", button_pickUp_Click);
             button_play = addButton(Properties.Resources.PlayHH, Properties.Resources.str_PlayDialog_Play, button_play_Click);
             button_zoomIn = addButton(Properties.Resources.ZoomIn, "拡大", button_zoom_Click);
             button_zoomOut = addButton(Properties.Resources.ZoomOut, "縮小", button_zoom_Click);
-            button_mode = addButton(Properties.Resources.chartHH, "重ねる/分ける", button_mode_Click);
+            button_mode = addButton(Properties.Resources.chartHH, "重ねる/分割", button_mode_Click);
             button_type = addButton(Properties.Resources.graphhs, "線/棒", button_type_Click);
 
             checkBoxPanel = new Panel();
@@ -262,6 +263,7 @@ namespace GTrace
                 protter.logList = next;
                 using (Graphics g = Graphics.FromImage(under))
                 {
+                    g.SetClip(new Rectangle(0, 0, under.Width, under.Height));
                     protter.paint(g, Protter.RenderMode.VIEW);
                 }
                 protter.logList = own;
@@ -508,6 +510,7 @@ namespace GTrace
             using (PrintPreviewDialog preview = new PrintPreviewDialog())
             {
                 preview.Document = printDocument;
+                preview.ClientSize = new Size(800, 600);
                 preview.ShowDialog(owner);
             }
         }
