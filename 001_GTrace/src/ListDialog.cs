@@ -5,47 +5,60 @@ using System.Windows.Forms;
 namespace GTrace
 {
     /// <summary>
-    /// 一覧から 1 つ選ぶダイアログの共通部分。選んだ位置は choice (-1 は未選択)。
+    /// OK とキャンセルで閉じる小さなダイアログの共通部分
     /// </summary>
-    public class ListDialog : Form
+    public class OkCancelDialog : Form
     {
-        protected ListBox listBox;
-        protected Button button_ok;
-        protected Button button_cancel;
+        protected Button button_ok = new Button();
+        protected Button button_cancel = new Button();
 
-        public ListDialog()
+        public OkCancelDialog()
         {
-            listBox = new ListBox();
-            button_ok = new Button();
-            button_cancel = new Button();
-
-            listBox.Location = new Point(8, 8);
-            listBox.Size = new Size(284, 244);
-            listBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            listBox.DoubleClick += delegate { if (listBox.SelectedIndex != -1) button_ok.PerformClick(); };
-
             button_ok.Text = "OK";
             button_ok.DialogResult = DialogResult.OK;
-            button_ok.Location = new Point(124, 260);
-            button_ok.Size = new Size(82, 26);
-            button_ok.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-
+            button_ok.Size = new Size(88, 26);
             button_cancel.Text = "キャンセル";
             button_cancel.DialogResult = DialogResult.Cancel;
-            button_cancel.Location = new Point(210, 260);
-            button_cancel.Size = new Size(82, 26);
-            button_cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-
-            ClientSize = new Size(300, 292);
-            Controls.Add(listBox);
+            button_cancel.Size = new Size(88, 26);
             Controls.Add(button_ok);
             Controls.Add(button_cancel);
             AcceptButton = button_ok;
             CancelButton = button_cancel;
-            FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;
+            Text = Properties.Resources.appTitle;
+        }
+
+        /// <summary>
+        /// ボタンを右下に置く。
+        /// </summary>
+        protected void placeButtons(int width, int height)
+        {
+            ClientSize = new Size(width, height);
+            button_cancel.Location = new Point(width - 96, height - 32);
+            button_ok.Location = new Point(width - 188, height - 32);
+            button_ok.Anchor = button_cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        }
+    }
+
+    /// <summary>
+    /// 一覧から 1 つ選ぶダイアログの共通部分。選んだ位置は choice (-1 は未選択)。
+    /// </summary>
+    public class ListDialog : OkCancelDialog
+    {
+        protected ListBox listBox = new ListBox();
+
+        public ListDialog()
+        {
+            listBox.Location = new Point(8, 8);
+            listBox.Size = new Size(284, 244);
+            listBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            listBox.DoubleClick += delegate { if (listBox.SelectedIndex != -1) button_ok.PerformClick(); };
+            Controls.Add(listBox);
+            placeButtons(300, 292);
+            FormBorderStyle = FormBorderStyle.SizableToolWindow;
         }
 
         protected int choice

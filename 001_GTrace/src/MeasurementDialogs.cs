@@ -61,16 +61,13 @@ namespace GTrace
     /// <summary>
     /// 予約測定の開始日時を選ぶ
     /// </summary>
-    public class ScheduledMeasurementDialog : Form
+    public class ScheduledMeasurementDialog : OkCancelDialog
     {
         private DateTimePicker picker;
 
         public ScheduledMeasurementDialog()
         {
             picker = new DateTimePicker();
-            Button button_ok = new Button();
-            Button button_cancel = new Button();
-
             picker.Format = DateTimePickerFormat.Custom;
             picker.CustomFormat = "yyyy/MM/dd HH:mm";
             picker.ShowUpDown = true;
@@ -78,27 +75,8 @@ namespace GTrace
             picker.Value = new DateTime(next.Year, next.Month, next.Day, next.Hour, 0, 0);
             picker.Location = new Point(8, 8);
             picker.Size = new Size(200, 24);
-
-            button_ok.Text = "OK";
-            button_ok.DialogResult = DialogResult.OK;
-            button_ok.Location = new Point(48, 44);
-            button_ok.Size = new Size(84, 26);
-            button_cancel.Text = "キャンセル";
-            button_cancel.DialogResult = DialogResult.Cancel;
-            button_cancel.Location = new Point(136, 44);
-            button_cancel.Size = new Size(84, 26);
-
-            ClientSize = new Size(228, 78);
             Controls.Add(picker);
-            Controls.Add(button_ok);
-            Controls.Add(button_cancel);
-            AcceptButton = button_ok;
-            CancelButton = button_cancel;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            Text = Properties.Resources.appTitle;
+            placeButtons(228, 78);
         }
 
         public DateTime dateTime
@@ -111,7 +89,7 @@ namespace GTrace
     /// <summary>
     /// オンライン測定の最長時間 (秒) を決める
     /// </summary>
-    public class OnlineMeasurementSettingDialog : Form
+    public class OnlineMeasurementSettingDialog : OkCancelDialog
     {
         private NumericUpDown numericUpDown_time;
 
@@ -119,9 +97,6 @@ namespace GTrace
         {
             Label label = new Label();
             numericUpDown_time = new NumericUpDown();
-            Button button_ok = new Button();
-            Button button_cancel = new Button();
-
             label.Text = "最長測定時間 (秒)";
             label.Location = new Point(8, 12);
             label.AutoSize = true;
@@ -130,28 +105,9 @@ namespace GTrace
             numericUpDown_time.Value = 60;
             numericUpDown_time.Location = new Point(128, 8);
             numericUpDown_time.Size = new Size(80, 24);
-
-            button_ok.Text = "OK";
-            button_ok.DialogResult = DialogResult.OK;
-            button_ok.Location = new Point(48, 44);
-            button_ok.Size = new Size(84, 26);
-            button_cancel.Text = "キャンセル";
-            button_cancel.DialogResult = DialogResult.Cancel;
-            button_cancel.Location = new Point(136, 44);
-            button_cancel.Size = new Size(84, 26);
-
-            ClientSize = new Size(228, 78);
             Controls.Add(label);
             Controls.Add(numericUpDown_time);
-            Controls.Add(button_ok);
-            Controls.Add(button_cancel);
-            AcceptButton = button_ok;
-            CancelButton = button_cancel;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            Text = Properties.Resources.appTitle;
+            placeButtons(228, 78);
         }
 
         public int result
