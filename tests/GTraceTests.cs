@@ -231,6 +231,20 @@ public class SettingsTests
             Assert.Null(restored.config.pickUpPresets[0][0]);
             Assert.Equal(-1.5, restored.config.pickUpPresets[0][2].min);
             Assert.Equal(System.Drawing.ColorTranslator.FromHtml(restored.config.columnColors[0]), restored.getColumnColor(0));
+
+            // the exit button saves the settings with the window's place
+            Environment.CurrentDirectory = home;
+            MainForm.settings = restored;
+            MainForm main = new MainForm();
+            main.Show();
+            Application.DoEvents();
+            typeof(MainForm).GetMethod("button_exit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+            Settings saved = new Settings();
+            saved.restore();
+            Assert.Equal(MainForm.VERSION, saved.config.version);
+            Assert.Equal(main.Size, saved.config.windowPosition.Size);
+            Assert.Equal(0, saved.profiles.idSearch(3));
         }
         finally
         {

@@ -853,7 +853,9 @@ namespace GTrace
         /// </summary>
         private void button_exit_Click(object sender, EventArgs e)
         {
-            Application.Exit();         // 終了
+            // Close, not Application.Exit: Mono's Application.Exit skips FormClosed, where the
+            // settings are saved. Closing the main form ends the program as well.
+            this.Close();               // 終了
         }
 
         /// <summary>
