@@ -290,8 +290,9 @@ namespace GTrace
         }
 
         /// <summary>
-        /// Returns true for Cancel, a dismissed box, or Yes with a successful save; returns false
-        /// for No, or for Yes when saving fails.
+        /// Returns true (keep the tab) for Cancel, a dismissed box, or Yes when nothing was saved
+        /// (saveFile() returns true when cancelled or failed); returns false for No, or for Yes
+        /// after a successful save.
         /// </summary>
         private bool showSaveDialog()
         {
