@@ -30,7 +30,7 @@ class GMenDevice
     bool isAlpha = true;
     bool isJVQ377 = true;
     bool detectGravity;
-    int sampling = 6, interval = 14, frequency, threshold, hazard, option, lcdOption, filter, decimation;
+    int sampling = 6, interval = 14, frequency, threshold, hazard, option, lcdOption, decimation;
     bool detectShock, endless;
     TimeSpan clockOffset = TimeSpan.Zero;
     string schedule = "";
@@ -164,7 +164,7 @@ class GMenDevice
                         case 'x': hazard = value; break;
                         case 'Y': lcdOption = value; break;
                         case 'y': detectGravity = value == 1; break;
-                        case 'a': filter = value; frequency = value; break;
+                        case 'a': frequency = value; break;
                         case 'b': decimation = value; break;
                     }
                     break;
