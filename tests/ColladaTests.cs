@@ -39,8 +39,9 @@ public class ColladaTests
         Assert.Equal(-4f, p.Back);
         Assert.Equal(new[] { "Root", "Arm", "Model", "Plate" }, p.Skelton.Select(j => j.Name));
         Assert.Equal(0, p.Skelton[1].ParentPos);
-        Assert.Single(p.Animations);
+        Assert.Equal(new[] { "translate", "rotateZ" }, p.Animations.Select(a => a.TargetSidName));
         Assert.Equal("Arm", p.Animations[0].TargetJointName);
+        Assert.Equal("ANGLE", p.Animations[1].TargetComponentName);
     }
 
     [Fact]
@@ -90,6 +91,29 @@ public class ColladaTests
         Assert.Equal(Color.Blue.ToArgb(), tga.GetPixel(0, 1).ToArgb());
         Assert.Equal(Color.Yellow.ToArgb(), tga.GetPixel(0, 0).ToArgb());
         Assert.Null(ColladaRenderer.ImageDDS.Current.LoadImageFromFile(Model));
+
+        // DXT1, 6x4: a full red block, then a partial block (columns 4-5) with a green row 0
+        // and a blue row 1
+        string dxt = Path.GetTempFileName();
+        using (BinaryWriter w = new BinaryWriter(File.Create(dxt)))
+        {
+            w.Write(new[] { 'D', 'D', 'S', ' ' });
+            foreach (uint v in new uint[] { 124, 0x1007, 4, 6, 0, 0, 0 }) w.Write(v);
+            w.Write(new byte[11 * 4]);
+            w.Write(32u); w.Write(4u); w.Write(new[] { 'D', 'X', 'T', '1' });
+            w.Write(new byte[5 * 4]);
+            w.Write(0x1000u);
+            w.Write(new byte[4 * 4]);
+            w.Write((ushort)0xF800); w.Write((ushort)0x001F); w.Write(0u);
+            w.Write((ushort)0x07E0); w.Write((ushort)0x001F); w.Write(0x0500u);
+        }
+        Bitmap partial = ColladaRenderer.ImageDDS.Current.LoadImageFromFile(dxt);
+        File.Delete(dxt);
+        Assert.Equal(new Size(6, 4), partial.Size);
+        Assert.Equal(Color.Red.ToArgb(), partial.GetPixel(3, 3).ToArgb());
+        Assert.Equal(Color.Lime.ToArgb(), partial.GetPixel(5, 0).ToArgb());
+        Assert.Equal(Color.Blue.ToArgb(), partial.GetPixel(4, 1).ToArgb());
+        Assert.Equal(Color.Lime.ToArgb(), partial.GetPixel(5, 3).ToArgb());
     }
 }
 
@@ -97,7 +121,7 @@ public class ColladaTests
 public class ModelPreviewControlTests
 {
     [Fact]
-    public void LoadModelRendersTheFirstKeyPose()
+    public void LoadModelRendersTheFirstKeyPoseThenTheTimerPlaysIt()
     {
         string dir = Path.Combine(Path.GetDirectoryName(typeof(ColladaTests).Assembly.Location), "data");
         using (Form form = new Form())
@@ -118,6 +142,15 @@ public class ModelPreviewControlTests
             Vector4 translate = p.Skelton[1].Transforms[0];
             Assert.Equal(1f, translate.X);
             Assert.Equal(0f, translate.Y);
+            // the control's timer moves the animation on a frame a tick: frame 30 is 0.5 s,
+            // half way between the keys of the translation and of the rotation (0 and 90 degrees)
+            Timer timer = (Timer)typeof(ModelPreviewControl)
+                .GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview);
+            Assert.True(timer.Enabled);
+            MethodInfo tick = typeof(ModelPreviewControl).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+            for (int i = 0; i < 30; i++) tick.Invoke(preview, new object[] { timer, EventArgs.Empty });
+            Assert.Equal(0.5f, p.Skelton[1].Transforms[0].Y, 4);
+            Assert.Equal((float)Math.PI / 4, p.Skelton[1].Transforms[1].W, 4);
             Assert.False(preview.LoadModel(Path.Combine(dir, "missing.dae"), textures));
             form.Close();
         }

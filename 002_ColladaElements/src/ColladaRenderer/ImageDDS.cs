@@ -243,9 +243,9 @@ namespace ColladaRenderer
             UInt32* bufferPtr = (UInt32*)bitmapData.Scan0.ToPointer();
 
             // 4x4ずつピクセルの色を書き込む
-            for (int b = 0; b < bitmapData.Height / 4; b++)
+            for (int b = 0; b < (bitmapData.Height + 3) / 4; b++)
             {
-                for (int a = 0; a < bitmapData.Width / 4; a++)
+                for (int a = 0; a < (bitmapData.Width + 3) / 4; a++)
                 {
                     // DXTのパターンに応じてデータ幅が違うので、飛ばす
                     if (PixelFileFormat.DXT1 != format)
@@ -308,9 +308,9 @@ namespace ColladaRenderer
                                 break;
                             }
 
-                            UInt32 useIndex = buffer & 3;
+                            // 2 bits a pixel, 8 a row, so pixels past the edge are skipped
+                            UInt32 useIndex = (buffer >> (8 * y + 2 * x)) & 3;
                             *(pixelPtr + x) = 0xFF000000 | (rs[useIndex] << 16) | (gs[useIndex] << 8) | bs[useIndex];
-                            buffer >>= 2;
                         }
                     }
                 }

@@ -188,7 +188,9 @@ namespace ModelPreviewControlLibrary
                 }
 
                 SetupViewport();
+                frame = frameCount = 0;
                 Render();
+                timer1.Enabled = true;
                 return true;
             }
             catch (Exception e)
@@ -440,7 +442,8 @@ namespace ModelPreviewControlLibrary
         {
             foreach (ColladaProcessor.Animation anim in processor.Animations)
             {
-                frameCount = ModelLoader.CalcAnimeFrame(anim);
+                // The longest animation sets the last frame, as in ModelLoader.GetModelParam.
+                frameCount = Math.Max(frameCount, ModelLoader.CalcAnimeFrame(anim));
                 int i = 0;
                 float rate = 0;
                 // If time is outside every key interval, i stays 0 and rate stays 0.
@@ -471,22 +474,20 @@ namespace ModelPreviewControlLibrary
                     switch (anim.TargetComponentName)
                     {
                         case "ANGLE":
-                            // With stride 1, both terms read Values[i], so the result equals that
-                            // key's value for any rate.
-                            value.W = rate * anim.Values[i] +
-                                (1.0f - rate) * anim.Values[i];
+                            value.W = (1.0f - rate) * anim.Values[i] +
+                                rate * anim.Values[i + 1];
                             break;
                         case "X":
-                            value.X = rate * anim.Values[i] +
-                                (1.0f - rate) * anim.Values[i];
+                            value.X = (1.0f - rate) * anim.Values[i] +
+                                rate * anim.Values[i + 1];
                             break;
                         case "Y":
-                            value.Y = rate * anim.Values[i] +
-                                (1.0f - rate) * anim.Values[i];
+                            value.Y = (1.0f - rate) * anim.Values[i] +
+                                rate * anim.Values[i + 1];
                             break;
                         case "Z":
-                            value.Z = rate * anim.Values[i] +
-                                (1.0f - rate) * anim.Values[i];
+                            value.Z = (1.0f - rate) * anim.Values[i] +
+                                rate * anim.Values[i + 1];
                             break;
                     }
                 }
@@ -662,6 +663,8 @@ namespace ModelPreviewControlLibrary
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
+            // Moves on one frame, back to 0 after the last one.
+            frame = frame < frameCount ? frame + 1 : 0;
             Render();
         }
     }
