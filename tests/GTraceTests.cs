@@ -147,6 +147,8 @@ public class GTraceScreenTests : IDisposable
 
         string slk = Path.Combine(temp, "out.slk");
         view.export(slk, 2);
+        // no byte-order mark: a SYLK file is known by its first bytes
+        Assert.Equal(new byte[] { (byte)'I', (byte)'D', (byte)';' }, File.ReadAllBytes(slk).Take(3));
         string sylk = File.ReadAllText(slk);
         Assert.StartsWith("ID;PGTR\n", sylk);
         Assert.Contains("C;Y2;X2;K\"0.000\"\n", sylk);
@@ -156,10 +158,19 @@ public class GTraceScreenTests : IDisposable
         view.export(xls, 3);
         using (FileStream stream = File.OpenRead(xls))
         {
-            NPOI.SS.UserModel.ISheet sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(stream).GetSheetAt(1);
+            NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook(stream);
+            NPOI.SS.UserModel.ISheet sheet = book.GetSheetAt(1);
             Assert.Equal(first.xAxis, sheet.GetRow(1).GetCell(1).NumericCellValue, 3);
             Assert.Equal(40, sheet.GetRow(1).GetCell(11).NumericCellValue);
             Assert.Equal("2026/12/01 10:00", sheet.GetRow(5).GetCell(9).StringCellValue);
+            // the Report sheet's summary is computed from the Data sheet
+            NPOI.SS.UserModel.IFormulaEvaluator evaluator = book.GetCreationHelper().CreateFormulaEvaluator();
+            NPOI.SS.UserModel.ISheet report = book.GetSheetAt(0);
+            Func<int, int, NPOI.SS.UserModel.CellValue> value = (r, c) => evaluator.Evaluate(report.GetRow(r).GetCell(c));
+            Assert.Equal(sheet.GetRow(1).GetCell(9).StringCellValue, value(2, 1).StringValue);
+            Assert.Equal(40, value(4, 1).NumberValue);
+            Assert.Equal(sheet.GetRow(4).GetCell(11).NumericCellValue, value(6, 3).NumberValue);
+            Assert.Equal("2026/12/01 10:00", value(7, 1).StringValue);
         }
     }
 
@@ -170,14 +181,33 @@ public class GTraceScreenTests : IDisposable
         Range[] ranges = Enumerable.Range(0, 6).Select(i => new Range()).ToArray();
         ranges[GraphColumn.X].min = 0.2;
         ranges[GraphColumn.TEMP].max = 25.0;
+        long[] ticks = view.getDataList().list.Select(r => r.relativeTicks).ToArray();
         view.pickUp(ranges, false);
         LogDataList picked = main.dataView.getCurrentTab().getDataList();
+        // the new tab holds copies: the source tab's time index stays as it was
+        Assert.Equal(ticks, view.getDataList().list.Select(r => r.relativeTicks));
+        Assert.Empty(picked.list.Intersect(view.getDataList().list));
         Assert.NotSame(view.getDataList(), picked);
         Assert.True(picked.count > 0 && picked.count < 40);
         Assert.All(picked.list, r => Assert.True(r.xAxis >= 0.2 && r.temperature <= 25.0));
         Assert.Equal(view.getDataList().list.Count(r => r.xAxis >= 0.2 && r.temperature <= 25.0), picked.count);
         Assert.True(main.dataView.getCurrentTab().getUnsaved());
         Assert.Contains("X[0.2,]", picked.extract);
+    }
+
+    [Fact]
+    public void PickUpPresetConvertsOnlyAcceleration()
+    {
+        Settings.PickUpPreset preset = new Settings.PickUpPreset { name = "gal", gType = GravityType.GAL };
+        preset.add(GraphColumn.X, double.MinValue, Compatible.gTypeFactorList[(int)GravityType.GAL]);
+        preset.add(GraphColumn.TEMP, double.MinValue, 20);
+        MainForm.settings.config.pickUpPresets.Add(preset);
+        using (PickUpDialog dialog = new PickUpDialog())
+        {
+            field<ComboBox>(dialog, "comboBox_preset").SelectedIndex = 0;
+            Assert.Equal("1", field<TextBox>(dialog, "textBox_xLess").Text);
+            Assert.Equal("20", field<TextBox>(dialog, "textBox_tLess").Text);
+        }
     }
 
     [Fact]

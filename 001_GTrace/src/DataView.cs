@@ -486,7 +486,8 @@ namespace GTrace
                     }
                     return;
                 }
-                using (StreamWriter writer = new StreamWriter(path, false, Encoding.UTF8))
+                // a SYLK file starts with "ID;", so it gets no byte-order mark
+                using (StreamWriter writer = new StreamWriter(path, false, kind == 2 ? new UTF8Encoding(false) : Encoding.UTF8))
                 {
                     if (kind == 2)
                         dataList.saveSylk(writer);
@@ -634,7 +635,10 @@ namespace GTrace
             list._frequency = dataList._frequency;
             list.threshold = dataList.threshold;
             list.hazard = dataList.hazard;
-            foreach (int i in picked) list.add(dataList[i]);
+            // calcTimeIndex rewrites relativeTicks and flag, so the new tab gets copies of the records
+            foreach (int i in picked)
+                list.add(new Record { data = (double[])dataList[i].data.Clone(), dateTime = dataList[i].dateTime,
+                                      note = dataList[i].note, flag = dataList[i].flag });
             StringBuilder extract = new StringBuilder();
             for (int c = 0; c < ranges.Length; c++)
             {

@@ -320,19 +320,19 @@ namespace GTrace
                 // A null entry means that index holds no range and its fields stay unspecified.
                 if (preset[i] != null)
                 {
-                    // Converts each saved bound from the preset's units to the current ones:
-                    // divide by the preset's factor, multiply by the current factor, round to 3
-                    // places. For example, 2 saved with factor 4 and shown with factor 10 becomes
-                    // 2 / 4 * 10 = 5. The MaxValue/MinValue sentinels are skipped so they still
-                    // mean "no bound".
+                    // Converts each saved acceleration bound (X, Y, Z, R) from the preset's units
+                    // to the current ones: divide by the preset's factor, multiply by the current
+                    // factor, round to 3 places. For example, 2 saved with factor 4 and shown with
+                    // factor 10 becomes 2 / 4 * 10 = 5. Temperature and humidity keep their values.
+                    // The MaxValue/MinValue sentinels are skipped so they still mean "no bound".
                     Range r = new Range(preset[i]);
-                    if (r.max != Double.MaxValue)
+                    if (i <= GraphColumn.RESULTANT && r.max != Double.MaxValue)
                     {
                         r.max /= Compatible.gTypeFactorList[(Int32)preset.gType];
                         r.max *= Compatible.gTypeFactorList[(Int32)MainForm.settings.config.gravityType];
                         r.max = Math.Round(r.max, 3);
                     }
-                    if (r.min != Double.MinValue)
+                    if (i <= GraphColumn.RESULTANT && r.min != Double.MinValue)
                     {
                         r.min /= Compatible.gTypeFactorList[(Int32)preset.gType];
                         r.min *= Compatible.gTypeFactorList[(Int32)MainForm.settings.config.gravityType];
