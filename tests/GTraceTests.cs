@@ -211,6 +211,66 @@ public class GTraceScreenTests : IDisposable
     }
 
     [Fact]
+    public void TabsShareTheViewAreaAndTheirXClosesTheTab()
+    {
+        DataView first = load(Path.Combine(Data, "sample.gtr"));
+        Application.DoEvents();
+        int top = first.Top;
+        DataView second = load(Path.Combine(Data, "sample.gtr"));
+        Application.DoEvents();
+        Assert.NotSame(first, second);
+        // right under the tab strip (the designer's view has no margin, a new one has 3)
+        Assert.InRange(second.Top, top, top + 3);
+
+        // the x closes the current tab; the view of the tab that takes its place is shown
+        field<TabControl>(main.dataView, "tabControl").SelectedIndex = 0;
+        Label x = field<Label>(main.dataView, "button_closeTab");
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(x, new object[] { EventArgs.Empty });
+        Application.DoEvents();
+        Assert.Equal(1, main.dataView.getOpenedTabCount());
+        Assert.Same(second, main.dataView.getCurrentTab());
+        Assert.True(second.Visible);
+        Assert.InRange(second.Top, top, top + 3);
+    }
+
+    /// <summary>
+    /// Takes the printed page as a bitmap, so no printer is needed.
+    /// </summary>
+    class PageController : System.Drawing.Printing.PrintController
+    {
+        public System.Drawing.Bitmap page;
+        public override System.Drawing.Graphics OnStartPage(System.Drawing.Printing.PrintDocument document, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            page = new System.Drawing.Bitmap(1200, 1200);
+            return System.Drawing.Graphics.FromImage(page);
+        }
+    }
+
+    [Fact]
+    public void PrintDrawsTheGraphInColourOrGreyEveryTime()
+    {
+        DataView view = load(Path.Combine(Data, "sample.gtr"));
+        System.Drawing.Printing.PrintDocument document = field<System.Drawing.Printing.PrintDocument>(view, "printDocument");
+        PageController controller = new PageController();
+        document.PrintController = controller;
+        foreach (Protter.RenderMode mode in new[] { Protter.RenderMode.PRINT, Protter.RenderMode.MONOPRINT, Protter.RenderMode.PRINT })
+        {
+            view.print(mode);
+            Assert.True(document.DefaultPageSettings.Landscape);
+            int dark = 0, coloured = 0;
+            for (int y = 0; y < controller.page.Height; y += 2)
+                for (int x = 0; x < controller.page.Width; x += 2)
+                {
+                    System.Drawing.Color c = controller.page.GetPixel(x, y);
+                    if (c.A > 0 && c.GetBrightness() < 0.5) dark++;
+                    if (c.A > 0 && c.GetSaturation() > 0.5 && c.GetBrightness() > 0.2) coloured++;
+                }
+            Assert.True(dark > 100);
+            Assert.Equal(mode == Protter.RenderMode.PRINT, coloured > 100);
+        }
+    }
+
+    [Fact]
     public void SaveWithoutPathReturnsTrueWhenCancelled()
     {
         main.list = new LogDataList();

@@ -108,7 +108,6 @@ namespace GTrace
             splitContainer.Panel2.Controls.Add(listView);
 
             printDocument = new PrintDocument();
-            printDocument.DefaultPageSettings.Landscape = true;
             printDocument.PrintPage += printDocument_PrintPage;
 
             Controls.Add(splitContainer);
@@ -507,21 +506,37 @@ namespace GTrace
 
         private void button_print_Click(object sender, EventArgs e)
         {
-            printMode = (sender == button_monoPrint) ? Protter.RenderMode.MONOPRINT : Protter.RenderMode.PRINT;
-            using (PrintPreviewDialog preview = new PrintPreviewDialog())
+            using (PrintDialog dialog = new PrintDialog())
             {
-                preview.Document = printDocument;
-                preview.ClientSize = new Size(800, 600);
-                preview.ShowDialog(owner);
+                dialog.Document = printDocument;
+                if (dialog.ShowDialog(owner) != DialogResult.OK) return;
             }
+            print((sender == button_monoPrint) ? Protter.RenderMode.MONOPRINT : Protter.RenderMode.PRINT);
+        }
+
+        /// <summary>
+        /// グラフを横向き1ページで、選ばれたプリンタに印刷する。
+        /// </summary>
+        internal void print(Protter.RenderMode mode)
+        {
+            printMode = mode;
+            printDocument.DefaultPageSettings.Landscape = true;
+            printDocument.Print();
         }
 
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
-            e.Graphics.SetClip(e.MarginBounds);
-            e.Graphics.TranslateTransform(e.MarginBounds.X, e.MarginBounds.Y);
-            e.Graphics.SetClip(new Rectangle(0, 0, e.MarginBounds.Width, e.MarginBounds.Height));
-            protter.paint(e.Graphics, printMode);
+            // The graph is drawn into a bitmap of the printable area, then onto the page: Mono
+            // places text on a printer's Graphics at other coordinates than lines.
+            using (Bitmap page = new Bitmap(e.MarginBounds.Width, e.MarginBounds.Height))
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.SetClip(new Rectangle(0, 0, page.Width, page.Height));
+                    protter.paint(g, printMode);
+                }
+                e.Graphics.DrawImage(page, e.MarginBounds);
+            }
             e.HasMorePages = false;
         }
 

@@ -103,6 +103,8 @@ namespace GTrace
             this.button_closeTab.Font = null;
             this.button_closeTab.Image = global::GTrace.Properties.Resources.CloseTabHS_Light;
             this.button_closeTab.Name = "button_closeTab";
+            this.button_closeTab.Click += new System.EventHandler(this.button_closeTab_Click);
+            this.button_closeTab.MouseLeave += new System.EventHandler(this.tabControl_MouseLeave);
             // 
             // button_newTab
             // 
@@ -286,6 +288,10 @@ namespace GTrace
             {
                 return;
             }
+            // The x stands on the tab under the pointer, which becomes the current one.
+            if (button_closeTab.Tag != null) tabControl.SelectedIndex = (int)button_closeTab.Tag;
+            // Hidden until the pointer moves over a tab again, so a stale x is never clicked.
+            button_closeTab.Visible = false;
             closeCurrentTab();
         }
 
@@ -393,6 +399,9 @@ namespace GTrace
 
             getCurrentTab().Visible = true;
             getCurrentTab().Dock = DockStyle.Fill;
+            // Mono's table keeps the cells of hidden views: the first view in the collection
+            // takes the cell under the tab strip.
+            tableLayoutPanel.Controls.SetChildIndex(getCurrentTab(), 0);
             renewDataInfo();
 
             // 透過モードの場合はすべてを塗り替える
@@ -519,6 +528,9 @@ namespace GTrace
             // Removing the selected page can raise SelectedIndexChanged before this method
             // returns.
             tabControl.TabPages.Remove(t);
+            // Mono raises no SelectedIndexChanged when the next page takes the removed page's
+            // index, so the view under the selected tab is shown here as well.
+            tabControl_SelectedIndexChanged(tabControl, EventArgs.Empty);
 
             if (dataViewList.Count <= 1)
             {
@@ -702,6 +714,7 @@ namespace GTrace
                     if (r.Contains(e.Location))
                     {
                         button_closeTab.SetBounds(tabControl.GetTabRect(i).Right - 18, 4, 15, 16);
+                        button_closeTab.Tag = i;
                         if (button_closeTab.Bounds.Contains(e.Location))
                             button_closeTab.Image = global::GTrace.Properties.Resources.CloseTabHS_Light;
                         else
@@ -713,6 +726,8 @@ namespace GTrace
 
         private void tabControl_MouseLeave(object sender, EventArgs e)
         {
+            // Moving onto the x leaves the tab strip; the x stays for its click.
+            if (button_closeTab.Bounds.Contains(panel1.PointToClient(Cursor.Position))) return;
             button_closeTab.Visible = false;
         }
 
