@@ -82,6 +82,40 @@ public class GTraceScreenTests : IDisposable
         }
     }
 
+    [Fact]
+    public void EveryTemplateLoadsOnEveryLoggerRange()
+    {
+        GMenInfo connected = MainForm.info;
+        try
+        {
+            foreach (int gType in new[] { 1, 2, 3, 4, 5, 10, 20, 50, 100 })
+            {
+                MainForm.info = new GMenInfo { gType = gType };
+                using (ProfileEditor editor = new ProfileEditor())
+                {
+                    editor.Show(main);
+                    Application.DoEvents();
+                    // the editor's limits for the connected logger's range
+                    typeof(ProfileEditor).GetMethod("renewGTypeSettings", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null);
+                    ListView templates = field<ListView>(editor, "listView_templetes");
+                    Assert.Equal(MainForm.settings.templetes.list.Count, templates.Items.Count);
+                    for (int i = 0; i < templates.Items.Count; i++)
+                    {
+                        templates.SelectedIndices.Clear();
+                        templates.SelectedIndices.Add(i);
+                        Assert.Equal((decimal)MainForm.settings.templetes.list[i].threshold, field<NumericUpDown>(editor, "numericUpDown_threshold").Value);
+                        Assert.Equal((decimal)MainForm.settings.templetes.list[i].hazard, field<NumericUpDown>(editor, "numericUpDown_hazard").Value);
+                    }
+                    editor.Close();
+                }
+            }
+        }
+        finally
+        {
+            MainForm.info = connected;
+        }
+    }
+
     DataView load(string path)
     {
         main.dataView.loadFile(path);

@@ -251,6 +251,9 @@ namespace GTrace
                     {
                         domainUpDown_frequency.SelectedIndex = domainUpDown_frequency.Items.Count - 1;
                     }
+                    // Endless left on from the previous template would zero the threshold when
+                    // detect changes; it is set again below.
+                    checkBox_endless.Checked = false;
                     numericUpDown_threshold.Value = (decimal)entry.threshold;
                     numericUpDown_hazard.Value = (decimal)entry.hazard;
                     checkBox_detect.Checked = entry.detectShock;

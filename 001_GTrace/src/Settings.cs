@@ -30,12 +30,13 @@ namespace GTrace
 
         public Settings()
         {
-            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Default, 6, 14, 1.0f, 0f, true, false, 0));
-            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Bike1, 9, 8, 2.0f, 5.0f, true, false, 0));
-            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Bike2, 10, 8, 3.0f, 8.0f, true, false, 0));
-            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Marine, 4, 11, 0.5f, 2.0f, true, false, 0));
-            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Plant, 2, 14, 0.3f, 1.0f, false, true, 0));
-            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Track, 6, 12, 1.5f, 4.0f, true, false, 0));
+            // Thresholds and hazards stay within the smallest range (1G: 0.9G), so every logger takes them.
+            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Default, 6, 14, 0.5f, 0f, true, false, 0));
+            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Bike1, 9, 8, 0.5f, 0.8f, true, false, 0));
+            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Bike2, 10, 8, 0.6f, 0.9f, true, false, 0));
+            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Marine, 4, 11, 0.3f, 0.6f, true, false, 0));
+            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Plant, 2, 14, 0f, 0.3f, false, true, 0));
+            templetes.list.Add(new Profile(Properties.Resources.str_Settings_Track, 6, 12, 0.4f, 0.7f, true, false, 0));
         }
 
         static string FilePath
