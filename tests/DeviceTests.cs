@@ -73,6 +73,41 @@ public class DeviceTests : IDisposable
     }
 
     [Fact]
+    public void StartSendsWholeStepThresholdsWithoutAWarning()
+    {
+        GMenInfo connected = MainForm.info;
+        Settings settings = MainForm.settings;
+        bool warned = false;
+        // a warning would wait for the user: close it (Cancel) and remember it
+        System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { warned = true; f.Close(); } };
+        try
+        {
+            port.getInfo(out MainForm.info);
+            MainForm.settings = new Settings();
+            // whole steps on the 2G logger (0.02G): 53 and 30
+            MainForm.settings.config.currentProfile = new Settings.Profile { threshold = 1.06f, hazard = 0.6f };
+            StartMenu menu = new StartMenu { owner = (MainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainForm)) };
+            menu.owner.serialPort = port;
+            closer.Start();
+            Func<string, object> call = name => typeof(StartMenu).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(menu, null);
+            Assert.Equal(0, call("checkProfile"));
+            Assert.False(warned);
+            Assert.Equal(0, call("setProfile"));
+            LogDataList list = new LogDataList();
+            port.getStatus(list);
+            Assert.Equal(1.06, list.threshold, 6);
+            Assert.Equal(0.6, list.hazard, 6);
+        }
+        finally
+        {
+            closer.Dispose();
+            MainForm.info = connected;
+            MainForm.settings = settings;
+        }
+    }
+
+    [Fact]
     public void DownloadDecodesTheStandInsRecords()
     {
         LogDataList list = new LogDataList();

@@ -83,7 +83,7 @@ public class GTraceScreenTests : IDisposable
     }
 
     [Fact]
-    public void EveryTemplateLoadsOnEveryLoggerRange()
+    public void EveryTemplateAndProfileLoadsOnEveryLoggerRange()
     {
         GMenInfo connected = MainForm.info;
         try
@@ -106,6 +106,13 @@ public class GTraceScreenTests : IDisposable
                         Assert.Equal((decimal)MainForm.settings.templetes.list[i].threshold, field<NumericUpDown>(editor, "numericUpDown_threshold").Value);
                         Assert.Equal((decimal)MainForm.settings.templetes.list[i].hazard, field<NumericUpDown>(editor, "numericUpDown_hazard").Value);
                     }
+                    // a stored endless profile zeroes the threshold and keeps its detect flag;
+                    // the next profile keeps its own threshold
+                    editor.loadProfile(new Settings.Profile { threshold = 0.5f, detectShock = true, endless = true });
+                    Assert.Equal(0m, field<NumericUpDown>(editor, "numericUpDown_threshold").Value);
+                    Assert.True(field<CheckBox>(editor, "checkBox_detect").Checked);
+                    editor.loadProfile(new Settings.Profile { threshold = 0.5f, detectShock = false });
+                    Assert.Equal(0.5m, field<NumericUpDown>(editor, "numericUpDown_threshold").Value);
                     editor.Close();
                 }
             }

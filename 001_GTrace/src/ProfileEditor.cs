@@ -455,6 +455,8 @@ namespace GTrace
 
                 // The device serial goes into the No field.
                 numericUpDown_no.Value = list.gMenInfo.serial;
+                // Endless left on would zero the threshold when detect changes; set again below.
+                checkBox_endless.Checked = false;
                 numericUpDown_threshold.Value = (decimal)list.threshold;
                 numericUpDown_hazard.Value = (decimal)list.hazard;
                 checkBox_detect.Checked = list.detectShock;
@@ -550,6 +552,8 @@ namespace GTrace
                 numericUpDown_no.Value = (decimal)entry.id;
 
             //Threshold
+            // Endless left on would zero the threshold when detect changes; set again below.
+            checkBox_endless.Checked = false;
             if (numericUpDown_threshold.Maximum < (decimal)entry.threshold)
                 numericUpDown_threshold.Value = numericUpDown_threshold.Maximum;
             else

@@ -269,8 +269,9 @@ namespace GTrace {
 
             //----------閾値のチェック．---------------
 
-            float _tmpThreshold = p.threshold * ratio;
-            float _tmpHazard = p.hazard * ratio;
+            // Rounded to 3 places so float error (0.3 × 50 = 15.000001) counts as a whole step.
+            float _tmpThreshold = (float)System.Math.Round(p.threshold * ratio, 3);
+            float _tmpHazard = (float)System.Math.Round(p.hazard * ratio, 3);
 
             // Example with ratio 50: 2.5 becomes 125, is clamped to 99, and is shown back as 99 /
             // 50 = 1.98. 0.75 becomes 37.5 and is truncated to 37.
@@ -324,8 +325,8 @@ namespace GTrace {
 
 
             //閾値を整数に変換する．
-            float _tmpThreshold = p.threshold * ratio;
-            float _tmpHazard = p.hazard * ratio;
+            float _tmpThreshold = (float)System.Math.Round(p.threshold * ratio, 3);
+            float _tmpHazard = (float)System.Math.Round(p.hazard * ratio, 3);
             bool endlessApply = true;
             int _tmpId = p.id;
 
