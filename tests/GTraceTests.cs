@@ -150,6 +150,19 @@ public class GTraceScreenTests : IDisposable
         Assert.Equal(list[5].xAxis, again[5].xAxis, 3);
         Assert.Equal("start", again[0].note);
         Assert.Equal(Compatible.getGmenProductName(list.gMenInfo), again.gMenInfo.model);
+
+        // saved and read back where the decimal separator is a comma
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.False(view.saveFile(saved));
+            Assert.Equal(list[5].xAxis, load(saved).getDataList()[5].xAxis, 3);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -185,6 +198,10 @@ public class GTraceScreenTests : IDisposable
         Assert.Equal(41, lines.Length);
         Assert.StartsWith(GTrace.Properties.Resources.str_LogData_DateTime + "," + GTrace.Properties.Resources.str_DataView_XAxis + "(G)", lines[0]);
         Assert.Equal("2026/12/01 10.00.10.000,0.000,-0.100,1.000,1.005,23.500,45.000,start", lines[1]);
+        // line breaks in a note become spaces, so the row stays one line
+        first.note = "a\r\nb";
+        view.export(csv, 1);
+        Assert.EndsWith(",a  b", File.ReadAllLines(csv)[1]);
 
         string slk = Path.Combine(temp, "out.slk");
         view.export(slk, 2);
@@ -213,6 +230,14 @@ public class GTraceScreenTests : IDisposable
             Assert.Equal(sheet.GetRow(4).GetCell(11).NumericCellValue, value(6, 3).NumberValue);
             Assert.Equal("2026/12/01 10:00", value(7, 1).StringValue);
         }
+
+        // the compatible SYLK: one date column, values under their headers
+        MainForm.settings.config.csvSettings.compatGScanner = true;
+        view.export(slk, 2);
+        MainForm.settings.config.csvSettings.compatGScanner = false;
+        sylk = File.ReadAllText(slk);
+        Assert.Contains("C;X3;K\"y(G)\"\n", sylk);
+        Assert.Contains("C;Y2;X3;K\"-1\"\n", sylk);
     }
 
     [Fact]
@@ -272,6 +297,37 @@ public class GTraceScreenTests : IDisposable
         Assert.Same(second, main.dataView.getCurrentTab());
         Assert.True(second.Visible);
         Assert.InRange(second.Top, top, top + 3);
+
+        // a new untitled tab dragged to the front takes the title of what is loaded into it
+        typeof(MdiProxy).GetMethod("button_newTab_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main.dataView, new object[] { null, EventArgs.Empty });
+        TabControlEx tabs = field<TabControlEx>(main.dataView, "tabControl");
+        TabPage untitled = tabs.SelectedTab;
+        tabs.tabPageDragging = true;
+        tabs.TabPages.Remove(untitled);
+        tabs.TabPages.Insert(0, untitled);
+        tabs.tabPageDragging = false;
+        main.list = new LogDataList();
+        main.listApply("new", true);
+        Assert.Equal(new[] { "new", "sample.gtr" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+    }
+
+    [Fact]
+    public void GraphLeavesOutMissingTemperature()
+    {
+        DataView view = load(Path.Combine(Data, "sample.gtr"));
+        // temperature is off the plot at this scale; a missing value (-1000) must not draw a line into it
+        view.getDataList()[20].data[GraphColumn.TEMP] = -1000;
+        view.rePaint();
+        System.Drawing.Bitmap graph = (System.Drawing.Bitmap)((PictureBox)field<Protter>(view, "protter").Controls[0].Controls[0]).Image;
+        System.Drawing.Color temp = MainForm.settings.getColumnColor(GraphColumn.TEMP);
+        int hits = 0;
+        for (int y = 0; y < graph.Height; y++)
+            for (int x = 0; x < graph.Width; x++)
+            {
+                System.Drawing.Color c = graph.GetPixel(x, y);
+                if (c.GetSaturation() > 0.5 && Math.Abs(c.GetHue() - temp.GetHue()) < 8) hits++;
+            }
+        Assert.Equal(0, hits);
     }
 
     /// <summary>

@@ -156,6 +156,7 @@ namespace GTrace
             // 背景の描画
             g.FillRectangle(br, 0, 0, this.Width, this.Height);
             pictureBox.Refresh();
+            br.Dispose();
             g.Dispose();
         }
     }

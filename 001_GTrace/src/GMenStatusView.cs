@@ -46,6 +46,7 @@ protected override void OnPaint(PaintEventArgs e)
 	// the row.
 	Font ftL = new Font(this.Font.FontFamily, this.Width / 48f, FontStyle.Regular);
 	if (MainForm.isEnglishMode()) {
+		ftL.Dispose();
 		ftL = new Font(this.Font.FontFamily, this.Width / 64f, FontStyle.Regular);
 	}
 
@@ -218,12 +219,18 @@ protected override void OnPaint(PaintEventArgs e)
 			// Values are right-aligned with a 4 px margin from the right edge. Rows with no
 			// profile show an empty value.
 			g.DrawString(val, ftL, brushL, new RectangleF(wt - 4f , ht + 1, wt - 4f , dth), sfL);
+			ftB.Dispose();
+			sfL.Dispose();
 
 			cnt++;
 		}
 		// h is advanced after drawing, so ht above is the top of the current row.
 		h += t;
 	}
+	ftL.Dispose();
+	brushR.Dispose();
+	brushL.Dispose();
+	pen.Dispose();
 
 }
 

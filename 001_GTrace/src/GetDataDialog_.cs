@@ -129,8 +129,8 @@ namespace GTrace {
 					// 時
 					int recordHour = System.Convert.ToInt32(readDataStr.Substring(2, 2), 16);
 					recordHour &= 31;
-					if (recordHour > 24) {
-						recordHour = 24;
+					if (recordHour > 23) {
+						recordHour = 23;
 					}
 					// 分
 					int recordMinute = System.Convert.ToInt32(readDataStr.Substring(4, 2), 16);
@@ -223,6 +223,7 @@ namespace GTrace {
 				DateTime dateTime = DateTime.Now;
 				MainForm.app.listApply( dateTime.ToString("yyyyMMdd") + Properties.Resources.str_StartMenu_RecData , true);
 			}
+			dialog.Dispose();
 
 			// A failed download also returns 0. Only the not-connected case returns -1.
 			return 0;

@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using System.Globalization;
 
 namespace GTrace
 {
@@ -173,16 +174,16 @@ namespace GTrace
                     r = new Record();
                     r.dateTime = DateTime.Parse(element.Element("date_time").Value);
                     r.dateTime = r.dateTime.AddMilliseconds(Double.Parse(element.Element("msec").Value));
-                    r.data[0] = Double.Parse(element.Element("x").Value.Replace(',', '.')) / 10;
-                    r.data[1] = Double.Parse(element.Element("y").Value.Replace(',', '.')) / 10;
-                    r.data[2] = Double.Parse(element.Element("z").Value.Replace(',', '.')) / 10;
+                    r.data[0] = Double.Parse(element.Element("x").Value.Replace(',', '.'), CultureInfo.InvariantCulture) / 10;
+                    r.data[1] = Double.Parse(element.Element("y").Value.Replace(',', '.'), CultureInfo.InvariantCulture) / 10;
+                    r.data[2] = Double.Parse(element.Element("z").Value.Replace(',', '.'), CultureInfo.InvariantCulture) / 10;
                     r.data[3] = r.calcResultant();
                     if (element.Element("t") != null)
-                        r.data[4] = Single.Parse(element.Element("t").Value.Replace(',', '.'));
+                        r.data[4] = Single.Parse(element.Element("t").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                     else
                         r.data[4] = -1000;
                     if (element.Element("h") != null)
-                        r.data[5] = Single.Parse(element.Element("h").Value.Replace(',', '.'));
+                        r.data[5] = Single.Parse(element.Element("h").Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                     else
                         r.data[5] = -1;
                     
@@ -276,11 +277,11 @@ namespace GTrace
 
             if (MainForm.settings.config.csvSettings.compatGScanner)
             {
-                writer.Write("C;Y1;X1;\"date time\"\n");
-                writer.Write("C;X2;\"x(G)\"\n");
-                writer.Write("C;X3;\"y(G)\"\n");
-                writer.Write("C;X4;\"z(G)\"\n");
-                writer.Write("C;X5;\"temperature(C)\"\n");
+                writer.Write("C;Y1;X1;K\"date time\"\n");
+                writer.Write("C;X2;K\"x(G)\"\n");
+                writer.Write("C;X3;K\"y(G)\"\n");
+                writer.Write("C;X4;K\"z(G)\"\n");
+                writer.Write("C;X5;K\"temperature(C)\"\n");
             }
             else
             {
@@ -329,17 +330,15 @@ namespace GTrace
                 if (record.dateTime.Year == 4)
                 {
                     writeCell(writer, 1, yCnt, record.dateTime.ToString("MM/dd HH:mm:ss.fff"));
-                    writeCell(writer, 2, yCnt, record.dateTime.ToString("MM/dd HH:mm:ss.fff"));
                 }
                 else
                 {
                     writeCell(writer, 1, yCnt, record.dateTime.ToString("yyyy/MM/dd HH:mm:ss.fff"));
-                    writeCell(writer, 2, yCnt, record.dateTime.ToString("yyyy/MM/dd HH:mm:ss.fff"));
                 }
-                writeCell(writer, 3, yCnt, (record.xAxis * 10).ToString("0"));
-                writeCell(writer, 4, yCnt, (record.yAxis * 10).ToString("0"));
-                writeCell(writer, 5, yCnt, (record.zAxis * 10).ToString("0"));
-                writeCell(writer, 6, yCnt, record.temperature.ToString("0"));
+                writeCell(writer, 2, yCnt, (record.xAxis * 10).ToString("0"));
+                writeCell(writer, 3, yCnt, (record.yAxis * 10).ToString("0"));
+                writeCell(writer, 4, yCnt, (record.zAxis * 10).ToString("0"));
+                writeCell(writer, 5, yCnt, record.temperature.ToString("0"));
             }
             else
             {
@@ -382,7 +381,7 @@ namespace GTrace
                 }
                 string note = record.note.Replace(',', ' ');
                 note = note.Replace('\n', ' ');
-                note = note.Replace('\n', '\r');
+                note = note.Replace('\r', ' ');
                 writeCell(writer, xCnt, yCnt, note);
                 xCnt++;
             }
@@ -594,7 +593,7 @@ namespace GTrace
                 }
                 string note = record.note.Replace(',', ' ');
                 note = note.Replace('\n', ' ');
-                note = note.Replace('\n', '\r');
+                note = note.Replace('\r', ' ');
                 writer.Write(note + "\n");
             }
         }
@@ -612,7 +611,7 @@ namespace GTrace
                 {
                     list[i].relativeTicks = list[i].dateTime.Ticks - startTicks;
                     long interval = list[i].relativeTicks - beforeTicks;
-                    if (beforeTicks != 0 && interval < 0) //開始が前回のレコードより前
+                    if (i != 0 && interval < 0) //開始が前回のレコードより前
                     {
                         list[i].relativeTicks = beforeTicks;
                         list[i].flag |= 2;
@@ -647,6 +646,7 @@ namespace GTrace
             hazard = 0;
             extract = "";
             typeNum = 0;
+            _frequency = -1;
             axesRange.init();
             environmentRange.init();
             minTicks = Int64.MaxValue;

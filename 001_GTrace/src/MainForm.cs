@@ -258,12 +258,10 @@ namespace GTrace
             this.startMenu.renewSelectedProfile();
 
 
-            char[] delim = { ' ' };
-
-            // Each space-separated token is tried as a path. Switches starting with "/", the
-            // program's own .exe and names that do not exist are skipped. Every loaded file
-            // switches to VIEW.
-            string[] vs = Environment.CommandLine.Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            // Each command-line argument is tried as a path, so a quoted path may hold spaces.
+            // Switches starting with "/", the program's own .exe and names that do not exist are
+            // skipped. Every loaded file switches to VIEW.
+            string[] vs = Environment.GetCommandLineArgs();
 
             foreach (string str in vs)
             {
@@ -380,6 +378,7 @@ namespace GTrace
             // When PortName is absent the cast gives null, which equals no entry, so the search
             // below ends with i equal to Count and returns -1.
             retStr = (string)key.GetValue("PortName");                  // USBで下げたポートを読む。
+            key.Close();
 
             // i stops at the index of the first match and reaches correctedList.Count only when
             // nothing matched.
@@ -438,6 +437,8 @@ namespace GTrace
             }
             catch                                   // タイムアウトしたら諦める
             {
+                // Closed, so the next attempt can open the port again.
+                this.serialPort.Close();
                 return -1;
             }
 

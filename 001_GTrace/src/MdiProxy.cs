@@ -536,6 +536,8 @@ namespace GTrace
             {
                 button_closeTab.Enabled = false;
             }
+            dv.Dispose();
+            t.Dispose();
 
             return false;
         }
@@ -616,7 +618,7 @@ namespace GTrace
 
         internal void apply(String title)
         {
-            tabControl.TabPages[currentDataViewIndex].Text = title;
+            findTab(currentDataViewIndex).Text = title;
 
             getCurrentTab().apply();
         }
@@ -694,7 +696,7 @@ namespace GTrace
 
             foreach (DataView dv in dataViewList)
             {
-                getCurrentTab().rePaint();
+                dv.rePaint();
             }
         }
 

@@ -87,6 +87,7 @@ namespace NopperiControls
 				// gives 10pt; English mode uses 880, giving about 7.3pt.
 				Font displayfont = new Font(this.Font.FontFamily, this.fontSize * MainForm.width/640);
 				if (MainForm.isEnglishMode()) {
+					displayfont.Dispose();
 					displayfont = new Font(this.Font.FontFamily, this.fontSize * MainForm.width/880);
 				}
 				SizeF sp2 = e.Graphics.MeasureString(this.Text, displayfont);
@@ -102,7 +103,9 @@ namespace NopperiControls
 					xOffset = (int)( (sp3.Width/2+2 - imageWidth));
 				}
 				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-				e.Graphics.DrawString(this.Text, displayfont, new System.Drawing.SolidBrush(this.ForeColor), imageWidth+xOffset, (this.ClientSize.Height-sp2.Height)/2);
+				System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(this.ForeColor);
+				e.Graphics.DrawString(this.Text, displayfont, textBrush, imageWidth+xOffset, (this.ClientSize.Height-sp2.Height)/2);
+				textBrush.Dispose();
 				displayfont.Dispose();
 			}
 			

@@ -321,7 +321,7 @@ namespace GTrace
                     ComponentResourceManager resouces = new ComponentResourceManager(typeof(ProfileEditor));
 
                     //ファームウェアバージョン依存
-                    button_getGmenSettings.Enabled = true;
+                    button_getGmenSettings.Enabled = MainForm.stat == ConnectStatus.CONNECTED;
                     // The No. help depends on the model, matching the 1–255 and 1–99 ranges set in
                     // timer_Tick.
                     if (MainForm.info.isJVQ377)
@@ -487,6 +487,7 @@ namespace GTrace
             {
                 loadProfile(dialog.selectedIndex);
             }
+            dialog.Dispose();
         }
 
         /// <summary>

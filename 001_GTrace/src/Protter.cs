@@ -560,6 +560,7 @@ namespace GTrace
                             g.DrawLine(deadZonePen,
                                 deadZoneX, g.ClipBounds.Y,
                                 deadZoneX, g.ClipBounds.Bottom);
+                            deadZonePen.Dispose();
                         }
                     }
 
@@ -585,16 +586,16 @@ namespace GTrace
                                 if (c == 4)
                                 {
                                     // -1000 for temperature and -1 for humidity are error values.
-                                    // Only v1 is tested, so a segment is dropped when its start
-                                    // record holds the error value. Dividing by tempScale (2)
-                                    // plots 25 degrees as 12.5 units.
-                                    if (v1 == -1000) continue;
+                                    // A segment is dropped when either of its records holds the
+                                    // error value. Dividing by tempScale (2) plots 25 degrees as
+                                    // 12.5 units.
+                                    if (v1 == -1000 || v2 == -1000) continue;
                                     v1 /= this.tempScale;
                                     v2 /= this.tempScale;
                                 }
                                 else if (c == 5)
                                 {
-                                    if (v1 == -1) continue;
+                                    if (v1 == -1 || v2 == -1) continue;
                                     v1 /= this.humidScale;
                                     v2 /= this.humidScale;
                                 }
@@ -796,9 +797,15 @@ namespace GTrace
                                     {
                                         // The first point in a bucket always sets s1. A later
                                         // point replaces s1 only if it lies lower on screen, and
-                                        // otherwise it competes for s2 if it lies higher.
+                                        // the replaced s1 then competes for s2; otherwise the
+                                        // point competes for s2 if it lies higher.
                                         if (!s1MaxEnable || s1Max < p.Y)
                                         {
+                                            if (s1MaxEnable && (!s2MaxEnable || s2Max > s1Max))
+                                            {
+                                                s2MaxEnable = true;
+                                                s2Max = s1Max;
+                                            }
                                             s1MaxEnable = true;
                                             s1Max = p.Y;
                                         }
@@ -1105,9 +1112,11 @@ namespace GTrace
         {
             Bitmap bmp = new Bitmap(
                 this.graphBox.Size.Width, this.graphBox.Size.Height);
-            // This replaces the bitmap at the box's current size. graphBox_Resize calls this
-            // before rePaint so drawing matches the new size.
+            // This replaces the bitmap at the box's current size, and frees the old one.
+            // graphBox_Resize calls this before rePaint so drawing matches the new size.
+            Image oldBmp = this.graphBox.Image;
             this.graphBox.Image = bmp;
+            if (oldBmp != null) oldBmp.Dispose();
 
             this.updateScrollBar();
         }
@@ -1176,7 +1185,7 @@ namespace GTrace
             }
             else if (preferedPosition > this.vScrollBar.Maximum - this.vScrollBar.LargeChange)
             {
-                this.vScrollBar.Value = this.vScrollBar.Maximum;
+                this.vScrollBar.Value = this.vScrollBar.Maximum - this.vScrollBar.LargeChange;
             }
             else
             {
@@ -1319,6 +1328,7 @@ namespace GTrace
                     g.DrawLine(
                         hilightPen,
                         hilightX, 0, hilightX, graphHeight);
+                    hilightPen.Dispose();
 
                     hilightPen = new Pen(hilightColor, 2f);
                     g.DrawLine(
@@ -1328,6 +1338,7 @@ namespace GTrace
                         hilightPen,
                         hilightX - 1, graphHeight,
                         hilightX + lineWidth / 2, graphHeight);
+                    hilightPen.Dispose();
                 }
             }
 
@@ -1347,6 +1358,8 @@ namespace GTrace
 
                 Pen outLine = new Pen(outArea);
                 g.DrawRectangle(outLine, start, 0, end - start - 1, graphHeight - 1);
+                field.Dispose();
+                outLine.Dispose();
             }
         }
 

@@ -77,6 +77,7 @@ namespace GTrace {
                 MainForm.settings.config.currentProfile = pe.profile;
 
             }
+            pe.Dispose();
             // Main界面に更新
             changeStatus();
         }
@@ -259,7 +260,7 @@ namespace GTrace {
 
                 errorString = GTrace.Properties.Resources.str_StartMenu_Error_Invalid_Value;
                 errorString = string.Format(errorString, MainForm.info.model, GTrace.Properties.Resources.str_GMenStatusView_Frequency,
-                                            Compatible.getFrequencyList(p.sampling)[tmpFrequency],
+                                            Compatible.getFrequencyList(p.sampling)[p.frequency],
                                             GTrace.Properties.Resources.str_Compatible_Default
                                             );
                 res = MessageBox.Show(this, errorString, GTrace.Properties.Resources.appTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -398,6 +399,7 @@ namespace GTrace {
             MainForm.setWindowFont(omsw);
             omsw.ShowDialog(this);
             if (omsw.DialogResult == DialogResult.Cancel) { //キャンセルならば中止．
+                omsw.Dispose();
                 return;
             }
             // Read before Dispose.
@@ -421,6 +423,7 @@ namespace GTrace {
                 DateTime dt = DateTime.Now;
                 owner.listApply(dt.ToString("yyyyMMdd") + GTrace.Properties.Resources.str_StartMenu_OnlineData, true);
             }
+            omd.Dispose();
         }
 
         private void button_viewMode_Click(object sender, EventArgs e) {

@@ -266,6 +266,7 @@ namespace NopperiControls
                             GraphicsUnit.Pixel,
                             ia
                             );
+                    ia.Dispose();
                 }
             }
 
@@ -283,6 +284,7 @@ namespace NopperiControls
                 Font font = new Font(Font.FontFamily, fontSize * MainForm.width / 640, FontStyle.Bold);
                 if (MainForm.isEnglishMode())
                 {
+                    font.Dispose();
                     font = new Font(Font.FontFamily, fontSize * MainForm.width / 720, FontStyle.Bold);
                 }
                 // Caption size uses divisor 880, so 9 at width 800 is about 8.2 pt.
@@ -340,10 +342,10 @@ namespace NopperiControls
 
                 // 文字描画
                 GraphicsState state = e.Graphics.Save();
-                // Scaling also multiplies textX, so squeezed text starts further left than textX.
+                // Scaling also multiplies x, so textX is divided by the scale to start at textX.
                 e.Graphics.ScaleTransform(xScale, 1);
                 e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
-                e.Graphics.DrawString(Text, font, textBrush, textX, textY);
+                e.Graphics.DrawString(Text, font, textBrush, textX / xScale, textY);
                 // Restoring before the caption keeps the caption unscaled.
                 e.Graphics.Restore(state);
 
