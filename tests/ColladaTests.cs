@@ -30,8 +30,12 @@ public class ColladaTests
         // quad (skinned, geometry id differs from its name) and plate
         Assert.Equal(new[] { "quad", "plate" }, p.Meshes.Select(m => m.Name));
         Assert.Equal(6, p.Meshes[0].VertexCount);
-        Assert.Equal("skin_sym", p.Meshes[0].materialNames[0]);
-        Assert.Equal("plate_sym", p.Meshes[1].materialNames[0]);
+        Assert.Equal(new[] { "skin_sym" }, p.Meshes[0].materialNames);
+        Assert.Equal(new[] { "plate_sym" }, p.Meshes[1].materialNames);
+        // sorted by depth, the farthest back first
+        List<Mesh> sorted = new List<Mesh>(p.Meshes);
+        sorted.Sort();
+        Assert.Equal(new[] { "plate", "quad" }, sorted.Select(m => m.Name));
         // bind_shape_matrix lifts the quad by 1 in Y
         Assert.Equal(2f, p.Meshes[0].Positions.Max(v => v.Y));
         Assert.Equal(-2f, p.Left);
@@ -42,6 +46,37 @@ public class ColladaTests
         Assert.Equal(new[] { "translate", "rotateZ" }, p.Animations.Select(a => a.TargetSidName));
         Assert.Equal("Arm", p.Animations[0].TargetJointName);
         Assert.Equal("ANGLE", p.Animations[1].TargetComponentName);
+    }
+
+    [Fact]
+    public void ProcessTakesLineBrokenArraysRepeatedInstancesAndUnboundMeshes()
+    {
+        string text = File.ReadAllText(Model);
+        string variant = Path.Combine(Path.GetTempPath(), "variant-" + Guid.NewGuid().ToString("N") + ".dae");
+        // every value on its own line (XML reads the line breaks in attributes as spaces)
+        File.WriteAllText(variant, text.Replace(' ', '\n'));
+        Processor lines = new Processor();
+        lines.Process(ColladaElements.Root.Load(variant));
+        Processor p = Process();
+        Assert.Equal(p.Meshes[0].Positions.Select(v => v.Y), lines.Meshes[0].Positions.Select(v => v.Y));
+        Assert.Equal(p.Skelton.Select(j => j.Sid), lines.Skelton.Select(j => j.Sid));
+
+        // the skinned quad instanced twice, the plate with no material bound, a corner with no joint
+        int from = text.IndexOf("<instance_controller"), to = text.IndexOf("</instance_controller>") + 22;
+        File.WriteAllText(variant, text
+            .Replace("<node id=\"Plate\"", "<node id=\"Model2\" name=\"Model2\" type=\"NODE\">" + text.Substring(from, to - from) + "</node><node id=\"Plate\"")
+            .Replace("<bind_material><technique_common><instance_material symbol=\"plate_sym\" target=\"#plate_mat\"/></technique_common></bind_material>", "")
+            .Replace("<vcount>1 2 2 1</vcount>", "<vcount>1 2 2 0</vcount>")
+            .Replace("0 1 1 1  0 0</v>", "0 1 1 1</v>"));
+        Processor scene = new Processor();
+        scene.Process(ColladaElements.Root.Load(variant));
+        File.Delete(variant);
+        Assert.Equal(new[] { "quad", "quad", "plate" }, scene.Meshes.Select(m => m.Name));
+        Assert.Equal(new[] { "skin_sym" }, scene.Meshes[1].materialNames);
+        Assert.Empty(scene.Meshes[2].materialNames);
+        // corner 5 is vertex 3
+        Assert.Equal(1f, scene.Meshes[0].Weights[0].X);
+        Assert.Equal(0f, scene.Meshes[0].Weights[5].X);
     }
 
     [Fact]
@@ -91,6 +126,16 @@ public class ColladaTests
         Assert.Equal(Color.Blue.ToArgb(), tga.GetPixel(0, 1).ToArgb());
         Assert.Equal(Color.Yellow.ToArgb(), tga.GetPixel(0, 0).ToArgb());
         Assert.Null(ColladaRenderer.ImageDDS.Current.LoadImageFromFile(Model));
+
+        // TGA, 2x1: 8-bit greyscale (type 3) is read; 16-bit colour (type 2) is not
+        string grey = Path.GetTempFileName();
+        File.WriteAllBytes(grey, new byte[] { 0, 0, 3, 0, 0, 0, 0, 0, 0, 0, 0, 0, 2, 0, 1, 0, 8, 0x20, 0x40, 0xFF });
+        Bitmap greyscale = ColladaRenderer.ImageDDS.Current.LoadImageFromFile(grey);
+        Assert.Equal(Color.FromArgb(0x40, 0x40, 0x40).ToArgb(), greyscale.GetPixel(0, 0).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), greyscale.GetPixel(1, 0).ToArgb());
+        File.WriteAllBytes(grey, new byte[] { 0, 0, 2, 0, 0, 0, 0, 0, 0, 0, 0, 0, 2, 0, 1, 0, 16, 0x20, 0, 0x7C, 0xE0, 0x03 });
+        Assert.Null(ColladaRenderer.ImageDDS.Current.LoadImageFromFile(grey));
+        File.Delete(grey);
 
         // DXT1, 6x4: a full red block, then a partial block (columns 4-5) with a green row 0
         // and a blue row 1
@@ -151,8 +196,44 @@ public class ModelPreviewControlTests
             for (int i = 0; i < 30; i++) tick.Invoke(preview, new object[] { timer, EventArgs.Empty });
             Assert.Equal(0.5f, p.Skelton[1].Transforms[0].Y, 4);
             Assert.Equal((float)Math.PI / 4, p.Skelton[1].Transforms[1].W, 4);
+            // SetParam eases the short way round: from 10 towards 350 it goes down through 0
+            preview.rotateInit();
+            preview.SetParam(10, 0, 0);
+            preview.SetParam(350, 0, 0);
+            Assert.Equal(8.4f, (float)typeof(ModelPreviewControl).GetField("rotateX", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(preview), 3);
             Assert.False(preview.LoadModel(Path.Combine(dir, "missing.dae"), textures));
             form.Close();
         }
+    }
+
+    [Fact]
+    public void UntexturedAndAdditiveMaterialsAreDrawn()
+    {
+        string dir = Path.Combine(Path.GetDirectoryName(typeof(ColladaTests).Assembly.Location), "data");
+        // the quad's effect has no texture, the plate adds itself onto what lies behind it
+        string model = Path.Combine(Path.GetTempPath(), "blend-" + Guid.NewGuid().ToString("N") + ".dae");
+        File.WriteAllText(model, File.ReadAllText(Path.Combine(dir, "model.dae"))
+            .Replace("<newparam sid=\"skin_surface\"><surface type=\"2D\"><init_from>skin_img</init_from></surface></newparam>", "")
+            .Replace("<instance_effect url=\"#plate_fx\"/>", "<instance_effect url=\"#plate_fx\"/><extra><technique profile=\"X\"><dynamic_attributes><IRH_BLEND_FUNC>ADD</IRH_BLEND_FUNC></dynamic_attributes></technique></extra>"));
+        using (Form form = new Form())
+        using (ModelPreviewControl preview = new ModelPreviewControl())
+        {
+            preview.Size = new Size(400, 400);
+            form.ClientSize = preview.Size;
+            form.Controls.Add(preview);
+            form.Show();
+            Assert.True(preview.LoadModel(model, new Dictionary<string, string> { { "plate.tga", Path.Combine(dir, "plate.tga") } }));
+            Application.DoEvents();
+            using (Bitmap screen = new Bitmap(400, 400))
+            {
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(preview.PointToScreen(Point.Empty), Point.Empty, screen.Size);
+                Assert.Equal(Color.White.ToArgb(), screen.GetPixel(200, 130).ToArgb());
+                Color plate = screen.GetPixel(200, 265), sky = Color.SkyBlue;
+                Assert.True(plate.R > sky.R && plate.G >= sky.G && plate.B >= sky.B, plate.ToString());
+            }
+            form.Close();
+        }
+        File.Delete(model);
     }
 }

@@ -11,10 +11,12 @@ namespace ColladaElements
             Params = new List<Param>();
 
             // count is required and must be a non-negative integer, since uint.Parse rejects a
-            // minus sign. stride defaults to 1 when absent.
+            // minus sign. stride defaults to 1 and offset to 0 when absent.
             Count = uint.Parse(elem.Attribute((XName)"count").Value);
             XAttribute stride = elem.Attribute((XName)"stride");
             Stride = stride != null ? uint.Parse(stride.Value) : 1;
+            XAttribute offset = elem.Attribute((XName)"offset");
+            Offset = offset != null ? uint.Parse(offset.Value) : 0;
         }
 
         public new static Accessor Parse(ElementBase parent, XElement elem)

@@ -199,9 +199,8 @@ namespace ColladaElements
         /// </summary>
         public static int[] ValueToIntArray(string value)
         {
-            // Splits on spaces only; tabs or newlines between numbers stay inside a token and make
-            // int.Parse throw. An empty string yields an empty array.
-            string[] splits = value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            // Splits on spaces, tabs and line breaks. An empty string yields an empty array.
+            string[] splits = value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             int[] elements = new int[splits.Length];
             for (int i = 0; i < splits.Length; ++i)
             {
@@ -243,7 +242,7 @@ namespace ColladaElements
         /// </summary>
         public static float[] ValueToFloatArray(string value)
         {
-            string[] splits = value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] splits = value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             float[] elements = new float[splits.Length];
             for (int i = 0; i < splits.Length; ++i)
             {

@@ -27,12 +27,11 @@ namespace ColladaProcessor
         public float Distance { get; set; }
            
         /// <summary>
-        /// The result depends only on this mesh's CenterOfMass.Z and ignores obj; for example Z =
-        /// 1.2345 gives 1234, with the fraction cut off.
+        /// Orders meshes by CenterOfMass.Z, the farthest back first.
         /// </summary>
         public int CompareTo(object obj)
         {
-            return (int) (this.CenterOfMass.Z * 1000d);
+            return this.CenterOfMass.Z.CompareTo(((Mesh)obj).CenterOfMass.Z);
         }
 
         public Mesh()

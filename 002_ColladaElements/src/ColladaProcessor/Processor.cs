@@ -97,13 +97,14 @@ namespace ColladaProcessor
                         {
                             string jointName = mesh.JointsByVertex[vertexPos][jointsCountPos];
                             // The joint index is the node's position in Skelton, the same order
-                            // the renderer uses through ParentPos. Every Skelton entry whose Sid
-                            // matches is added.
+                            // the renderer uses through ParentPos. The first Skelton entry whose
+                            // Sid matches is added.
                             for (int jointPos = 0; jointPos < Skelton.Count(); jointPos++)
                             {
                                 if (Skelton[jointPos].Sid == jointName)
                                 {
                                     jointPositions.Add(jointPos);
+                                    break;
                                 }
                             }
                         }
@@ -117,6 +118,9 @@ namespace ColladaProcessor
                         Vector4 weights0_4 = new Vector4();
                         switch (jointsCount)
                         {
+                            // A vertex with no influences keeps index 0 and zero weights.
+                            case 0:
+                            break;
                             case 1:
                             {
                                 indices0_4 |= (char)jointPositions[0];
@@ -167,13 +171,15 @@ namespace ColladaProcessor
             // Material을 Mesh에 할당한다.
             foreach (Mesh mesh in Meshes)
             {
-                // Every mesh name must have a material list here. Meshes split from one geometry
-                // share the same list.
+                // A mesh whose instance binds no material has no list and keeps no names. Meshes
+                // split from one geometry share the same list.
+                if (!materialsFromMeshName.ContainsKey(mesh.Name)) continue;
                 List<Material> materials = materialsFromMeshName[mesh.Name];
+                mesh.materialNames.Clear();
                 foreach (Material material in materials)
                 {
-                    // materialCount is set to the list size. Names are appended, so a mesh whose
-                    // list was already added during the scene walk holds the names twice.
+                    // materialCount is set to the list size. The names are set afresh, so a mesh
+                    // whose list was already set during the scene walk holds them once.
                     mesh.materialCount = materials.Count;
                     mesh.materialNames.Add(material.Name);
                 }
@@ -234,9 +240,11 @@ namespace ColladaProcessor
                             Materials.Add(material);
                         }
 
-                        // Dictionary.Add throws if a second controller instance maps to the same
-                        // geometry name.
-                        materialsFromMeshName.Add(instanceController.Url.Skin.Geometry.Name, materials);
+                        // A second controller instance of the same geometry keeps the first list.
+                        if (!materialsFromMeshName.ContainsKey(instanceController.Url.Skin.Geometry.Name))
+                        {
+                            materialsFromMeshName.Add(instanceController.Url.Skin.Geometry.Name, materials);
+                        }
                     }
                 }
                 if (element is InstanceGeometry)
@@ -264,10 +272,12 @@ namespace ColladaProcessor
                     }
 
                     // This loop reruns over all meshes so far each time a geometry instance is
-                    // met.
+                    // met, and sets each list afresh. Meshes without a list are skipped.
                     foreach (Mesh mesh in Meshes)
                     {
+                        if (!materialsFromMeshName.ContainsKey(mesh.Name)) continue;
                         List<Material> materials = materialsFromMeshName[mesh.Name];
+                        mesh.materialNames.Clear();
                         foreach (Material material in materials)
                         {
                             // 여러번 중복해서 설정될 수 있다.

@@ -437,13 +437,23 @@ namespace ColladaRenderer
             // 画像データを読み込む
             Bitmap bitmap = new Bitmap(imageSize.Width, imageSize.Height, PixelFormat.Format32bppArgb);
             BitmapData bitmapData = bitmap.LockBits(new Rectangle(Point.Empty, imageSize), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
-            if ((ddpf & DDPF.FOURCC) == DDPF.None)
+            try
             {
-                LoadBitmapRGBA(reader, bitmapData, format, rBitMask, gBitMask, bBitMask, aBitMask, alpha);
+                if ((ddpf & DDPF.FOURCC) == DDPF.None)
+                {
+                    LoadBitmapRGBA(reader, bitmapData, format, rBitMask, gBitMask, bBitMask, aBitMask, alpha);
+                }
+                else
+                {
+                    LoadBitmapDXT(reader, bitmapData, format);
+                }
             }
-            else
+            catch
             {
-                LoadBitmapDXT(reader, bitmapData, format);
+                // A truncated file: the bitmap is released before the error goes on.
+                bitmap.UnlockBits(bitmapData);
+                bitmap.Dispose();
+                throw;
             }
             bitmap.UnlockBits(bitmapData);
 
@@ -598,6 +608,14 @@ namespace ColladaRenderer
                 for (int i = 0; i < indexImageColorCnt; i++)
                 {
                     colorList.Add(LoadColorFromTGA(reader, (indexImageFormat == 0x20)));
+                }
+            }
+            // An 8-bit greyscale image: each pixel value is its grey level, read through a grey palette.
+            if (!indexImage && format == PixelFileFormat.RGB8 && (colorList != null))
+            {
+                for (UInt32 i = 0; i < 256; i++)
+                {
+                    colorList.Add(0xFF000000 | (i << 16) | (i << 8) | i);
                 }
             }
 
@@ -838,15 +856,30 @@ namespace ColladaRenderer
             Bitmap bitmap = new Bitmap(imageSize.Width, imageSize.Height, PixelFormat.Format32bppArgb);
             BitmapData bitmapData = bitmap.LockBits(new Rectangle(Point.Empty, imageSize), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
 
-            switch (format)
+            try
             {
-                case PixelFileFormat.RGB8:
-                    LoadIndexImageFromTGA(reader, bitmapData, rle, flag, colorList);
-                    break;
-                case PixelFileFormat.RGB24:
-                case PixelFileFormat.RGB32:
-                    LoadImageFromTGA(reader, bitmapData, (format == PixelFileFormat.RGB32), rle, flag);
-                    break;
+                switch (format)
+                {
+                    case PixelFileFormat.RGB8:
+                        LoadIndexImageFromTGA(reader, bitmapData, rle, flag, colorList);
+                        break;
+                    case PixelFileFormat.RGB24:
+                    case PixelFileFormat.RGB32:
+                        LoadImageFromTGA(reader, bitmapData, (format == PixelFileFormat.RGB32), rle, flag);
+                        break;
+                    // 16-bit pixels are not read: no image rather than a blank one.
+                    default:
+                        bitmap.UnlockBits(bitmapData);
+                        bitmap.Dispose();
+                        return null;
+                }
+            }
+            catch
+            {
+                // A truncated file: the bitmap is released before the error goes on.
+                bitmap.UnlockBits(bitmapData);
+                bitmap.Dispose();
+                throw;
             }
 
             bitmap.UnlockBits(bitmapData);

@@ -72,9 +72,9 @@ namespace ModelPreviewControlLibrary
             float K = 0.08f;
 
             // プラスを行ったり来たり
-            if (Math.Abs(this.rotateX - rotateX) > 180) { rotateX += 360; }
-            if (Math.Abs(this.rotateY - rotateY) > 180) { rotateY += 360; }
-            if (Math.Abs(this.rotateZ - rotateZ) > 180) { rotateZ += 360; }
+            if (this.rotateX - rotateX > 180) { rotateX += 360; } else if (rotateX - this.rotateX > 180) { rotateX -= 360; }
+            if (this.rotateY - rotateY > 180) { rotateY += 360; } else if (rotateY - this.rotateY > 180) { rotateY -= 360; }
+            if (this.rotateZ - rotateZ > 180) { rotateZ += 360; } else if (rotateZ - this.rotateZ > 180) { rotateZ -= 360; }
 
             // 座標更新
             this.rotateX = rotateX * K + this.rotateX * (1.0f - K);
@@ -101,6 +101,11 @@ namespace ModelPreviewControlLibrary
                 // It does nothing after the first call.
                 Initialize();
                 processor = new ColladaProcessor.Processor();
+                // The previous model's textures are freed before the new ones are made.
+                foreach (int oldId in idFromMaterialName.Values)
+                {
+                    GL.DeleteTexture(oldId);
+                }
                 idFromMaterialName = new Dictionary<string, int>();
                 jointFromName = new Dictionary<string, ColladaProcessor.Joint>();
                 NotBlended = new List<ColladaProcessor.Mesh>();
@@ -160,10 +165,10 @@ namespace ModelPreviewControlLibrary
                 {
                     // A mesh is sorted by its first material name only. It is added once for every
                     // material whose name matches, so duplicate material names put it in a list
-                    // more than once.
+                    // more than once. A mesh without material names goes in neither list.
                     foreach (ColladaProcessor.Material material in processor.Materials)
                     {
-                        if (mesh.materialNames[0] == material.Name)
+                        if (mesh.materialNames.Count > 0 && mesh.materialNames[0] == material.Name)
                         {
                             if (material.BlendMode == ColladaProcessor.BlendMode.NONE)
                             {
@@ -262,45 +267,6 @@ namespace ModelPreviewControlLibrary
                 GL.Rotate(rotateY, 0.0f, 1.0f, 0.0f);
                 GL.Rotate(rotateZ, 0.0f, 0.0f, 1.0f);
 
-                    // Blended meshes are drawn before opaque ones, each with vertices in reverse
-                    // order. The blend function is chosen from the first material whose name
-                    // matches the mesh.
-                    foreach (ColladaProcessor.Mesh mesh in Blended)
-                {
-                    foreach (ColladaProcessor.Material material in processor.Materials)
-                    {
-                        if (mesh.MaterialName == material.Name)
-                        {
-                            switch (material.BlendMode)
-                            {
-                                case ColladaProcessor.BlendMode.ADD:
-                                    GL.BlendEquation(BlendEquationMode.FuncAdd);
-                                    GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.One);
-                                    break;
-                                case ColladaProcessor.BlendMode.SUB:
-                                    GL.BlendEquation(BlendEquationMode.FuncReverseSubtract);
-                                    GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.One);
-                                    break;
-                                default:
-                                    break;
-                            }
-                            break;
-                        }
-                    }
-                    // Throws KeyNotFoundException if the material had no texture entry, which ends
-                    // the frame through the catch below.
-                    int id = idFromMaterialName[mesh.MaterialName];
-                    GL.BindTexture(TextureTarget.Texture2D, id);
-                    GL.Begin(BeginMode.Triangles);
-                    for (int i = mesh.Positions.Length - 1; 0 <= i; --i)
-                    {
-                        GL.TexCoord2(mesh.Texcoords[i].X, mesh.Texcoords[i].Y);
-                        GL.Vertex3(mesh.Positions[i].X,
-                            mesh.Positions[i].Y,
-                            mesh.Positions[i].Z);
-                    }
-                    GL.End();
-                }
                 foreach (ColladaProcessor.Mesh mesh in NotBlended)
                 {
                     int length = mesh.Positions.Length;
@@ -331,8 +297,9 @@ namespace ModelPreviewControlLibrary
                         }
                     }
                     // Opaque meshes are drawn with standard alpha blending: source alpha over one
-                    // minus source alpha.
-                    int id = idFromMaterialName[mesh.MaterialName];
+                    // minus source alpha. A material without a texture entry binds no texture.
+                    int id;
+                    idFromMaterialName.TryGetValue(mesh.MaterialName, out id);
                     GL.BindTexture(TextureTarget.Texture2D, id);
                     GL.BlendEquation(BlendEquationMode.FuncAdd);
                     GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.OneMinusSrcAlpha);
@@ -359,6 +326,47 @@ namespace ModelPreviewControlLibrary
                                 mesh.Positions[i].Y,
                                 mesh.Positions[i].Z);
                         }
+                    }
+                    GL.End();
+                }
+
+                // Blended meshes are drawn after opaque ones, blended, each with vertices in
+                // reverse order. The blend function is chosen from the first material whose name
+                // matches the mesh.
+                foreach (ColladaProcessor.Mesh mesh in Blended)
+                {
+                    foreach (ColladaProcessor.Material material in processor.Materials)
+                    {
+                        if (mesh.MaterialName == material.Name)
+                        {
+                            switch (material.BlendMode)
+                            {
+                                case ColladaProcessor.BlendMode.ADD:
+                                    GL.BlendEquation(BlendEquationMode.FuncAdd);
+                                    GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.One);
+                                    break;
+                                case ColladaProcessor.BlendMode.SUB:
+                                    GL.BlendEquation(BlendEquationMode.FuncReverseSubtract);
+                                    GL.BlendFunc(BlendingFactorSrc.SrcAlpha, BlendingFactorDest.One);
+                                    break;
+                                default:
+                                    break;
+                            }
+                            break;
+                        }
+                    }
+                    // A material without a texture entry binds no texture (id 0).
+                    int id;
+                    idFromMaterialName.TryGetValue(mesh.MaterialName, out id);
+                    GL.BindTexture(TextureTarget.Texture2D, id);
+                    GL.Enable(EnableCap.Blend);
+                    GL.Begin(BeginMode.Triangles);
+                    for (int i = mesh.Positions.Length - 1; 0 <= i; --i)
+                    {
+                        GL.TexCoord2(mesh.Texcoords[i].X, mesh.Texcoords[i].Y);
+                        GL.Vertex3(mesh.Positions[i].X,
+                            mesh.Positions[i].Y,
+                            mesh.Positions[i].Z);
                     }
                     GL.End();
                 }
@@ -620,6 +628,7 @@ namespace ModelPreviewControlLibrary
                 PixelFormat.Bgra, PixelType.UnsignedByte,
                 texData.Scan0);
             image.UnlockBits(texData);
+            image.Dispose();
             // Linear filtering is set for minification too, because no mipmaps are generated.
             GL.TexParameter(
                 TextureTarget.Texture2D, TextureParameterName.TextureMagFilter,
