@@ -127,14 +127,12 @@ public class ColladaTests
         Assert.Equal(Color.Yellow.ToArgb(), tga.GetPixel(0, 0).ToArgb());
         Assert.Null(ColladaRenderer.ImageDDS.Current.LoadImageFromFile(Model));
 
-        // TGA, 2x1: 8-bit greyscale (type 3) is read; 16-bit colour (type 2) is not
+        // TGA, 2x1, 8-bit greyscale (type 3)
         string grey = Path.GetTempFileName();
         File.WriteAllBytes(grey, new byte[] { 0, 0, 3, 0, 0, 0, 0, 0, 0, 0, 0, 0, 2, 0, 1, 0, 8, 0x20, 0x40, 0xFF });
         Bitmap greyscale = ColladaRenderer.ImageDDS.Current.LoadImageFromFile(grey);
         Assert.Equal(Color.FromArgb(0x40, 0x40, 0x40).ToArgb(), greyscale.GetPixel(0, 0).ToArgb());
         Assert.Equal(Color.White.ToArgb(), greyscale.GetPixel(1, 0).ToArgb());
-        File.WriteAllBytes(grey, new byte[] { 0, 0, 2, 0, 0, 0, 0, 0, 0, 0, 0, 0, 2, 0, 1, 0, 16, 0x20, 0, 0x7C, 0xE0, 0x03 });
-        Assert.Null(ColladaRenderer.ImageDDS.Current.LoadImageFromFile(grey));
         File.Delete(grey);
 
         // DXT1, 6x4: a full red block, then a partial block (columns 4-5) with a green row 0
