@@ -16,10 +16,10 @@ namespace GTrace
         {
             button_ok.Text = "OK";
             button_ok.DialogResult = DialogResult.OK;
-            button_ok.Size = new Size(88, 26);
+            button_ok.Size = new Size(88, 30);
             button_cancel.Text = "キャンセル";
             button_cancel.DialogResult = DialogResult.Cancel;
-            button_cancel.Size = new Size(88, 26);
+            button_cancel.Size = new Size(88, 30);
             Controls.Add(button_ok);
             Controls.Add(button_cancel);
             AcceptButton = button_ok;
@@ -37,8 +37,8 @@ namespace GTrace
         protected void placeButtons(int width, int height)
         {
             ClientSize = new Size(width, height);
-            button_cancel.Location = new Point(width - 96, height - 32);
-            button_ok.Location = new Point(width - 188, height - 32);
+            button_cancel.Location = new Point(width - 96, height - 36);
+            button_ok.Location = new Point(width - 188, height - 36);
             button_ok.Anchor = button_cancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         }
     }

@@ -30,7 +30,7 @@ namespace GTrace
             button_close.Text = "閉じる";
             button_close.DialogResult = DialogResult.Cancel;
             button_close.Location = new Point(268, 96);
-            button_close.Size = new Size(84, 26);
+            button_close.Size = new Size(84, 30);
 
             timer.Interval = 500;
             timer.Tick += timer_Tick;

@@ -37,7 +37,7 @@ namespace GTrace
 
             button_stop.Text = "停止";
             button_stop.Location = new Point(268, 96);
-            button_stop.Size = new Size(84, 26);
+            button_stop.Size = new Size(84, 30);
             button_stop.Click += button_stop_Click;
 
             timer.Interval = 100;
