@@ -46,7 +46,7 @@ namespace ColladaElements
         {
             // Only the space character separates entries, and runs of spaces produce no empty
             // names. Tabs or line breaks stay inside a token.
-            mArray = new List<string>(elem.Value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            mArray = new List<string>(elem.Value.Split(Util.ValueSeparators, StringSplitOptions.RemoveEmptyEntries));
         }
 
         public new static IdrefArray Parse(ElementBase parent, XElement elem)
@@ -59,7 +59,7 @@ namespace ColladaElements
     {
         protected NameArray(ElementBase parent, XElement elem) : base(parent, elem)
         {
-            mArray = new List<string>(elem.Value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            mArray = new List<string>(elem.Value.Split(Util.ValueSeparators, StringSplitOptions.RemoveEmptyEntries));
         }
 
         public new static NameArray Parse(ElementBase parent, XElement elem)
@@ -72,7 +72,7 @@ namespace ColladaElements
         protected BoolArray(ElementBase parent, XElement elem) : base(parent, elem)
         {
             mArray = new List<bool>();
-            string[] lst = elem.Value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lst = elem.Value.Split(Util.ValueSeparators, StringSplitOptions.RemoveEmptyEntries);
             foreach (string val in lst)
             {
                 // bool.Parse accepts "true" or "false" in any case. Any other token, such as "1",

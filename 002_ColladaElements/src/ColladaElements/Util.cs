@@ -195,12 +195,17 @@ namespace ColladaElements
 
         #region 値の取得系
         /// <summary>
+        /// What separates the values of a list: spaces, tabs and line breaks.
+        /// </summary>
+        internal static readonly char[] ValueSeparators = { ' ', '\t', '\r', '\n' };
+
+        /// <summary>
         /// int配列の要素
         /// </summary>
         public static int[] ValueToIntArray(string value)
         {
             // Splits on spaces, tabs and line breaks. An empty string yields an empty array.
-            string[] splits = value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] splits = value.Split(ValueSeparators, StringSplitOptions.RemoveEmptyEntries);
             int[] elements = new int[splits.Length];
             for (int i = 0; i < splits.Length; ++i)
             {
@@ -242,7 +247,7 @@ namespace ColladaElements
         /// </summary>
         public static float[] ValueToFloatArray(string value)
         {
-            string[] splits = value.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] splits = value.Split(ValueSeparators, StringSplitOptions.RemoveEmptyEntries);
             float[] elements = new float[splits.Length];
             for (int i = 0; i < splits.Length; ++i)
             {
