@@ -1,7 +1,7 @@
 // Stand-in for the G-men data logger (a device; not rebuilt here). It plays the logger at the
 // far end of a pseudo-terminal: gmen-device.sh runs it under socat, which joins its standard
 // input and output to the pty. It speaks the commands GTrace sends and the exchanges described
-// at the top of 001_GTrace/src/CustomSerialPort.cs, keeps the device state, serves the records
+// at the top of GTrace/src/CustomSerialPort.cs, keeps the device state, serves the records
 // of a sample file for "D" and streams the same samples as online data.
 //
 // Usage: GMenDevice.exe sample.csv [port]   (port: the pty path to register for GTrace)
