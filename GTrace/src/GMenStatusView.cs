@@ -55,9 +55,9 @@ protected override void OnPaint(PaintEventArgs e)
 	int cnt = 0;
 	// When disconnected, the left fill and values are drawn at half opacity to look inactive.
 	int fillAlpha = (MainForm.stat == ConnectStatus.CONNECTED) ? 255 : 127;
-	SolidBrush brushR = new SolidBrush(MainForm.settings.config.colors2[3]);
-	SolidBrush brushL = new SolidBrush(Color.FromArgb(fillAlpha, MainForm.settings.config.colors2[5]));
-	Pen pen = new Pen(MainForm.settings.config.colors2[3]);
+	SolidBrush brushR = new SolidBrush(MainForm.settings.config.colors2[StartMenuColor.BACKGROUND]);
+	SolidBrush brushL = new SolidBrush(Color.FromArgb(fillAlpha, MainForm.settings.config.colors2[StartMenuColor.STATUS]));
+	Pen pen = new Pen(MainForm.settings.config.colors2[StartMenuColor.BACKGROUND]);
 	foreach (float f in heightList) {
 		float t = (float)f;
 		// Only spacer rows fail this test, and they only advance h. cnt counts drawn rows alone,

@@ -365,10 +365,10 @@ namespace GTrace
                 foreach (double data in record.data)
                 {
                     xAxisCnt++;
-                    if (!MainForm.settings.config.csvSettings.putResultant && xAxisCnt == 3) continue;
-                    if (!MainForm.settings.config.csvSettings.putTemp && xAxisCnt == 4) continue;
-                    if (!MainForm.settings.config.csvSettings.putHumidity && xAxisCnt == 5) continue;
-                    if (xAxisCnt <= 3)
+                    if (!MainForm.settings.config.csvSettings.putResultant && xAxisCnt == GraphColumn.RESULTANT) continue;
+                    if (!MainForm.settings.config.csvSettings.putTemp && xAxisCnt == GraphColumn.TEMP) continue;
+                    if (!MainForm.settings.config.csvSettings.putHumidity && xAxisCnt == GraphColumn.HUMIDITY) continue;
+                    if (xAxisCnt <= GraphColumn.RESULTANT)
                     {
                         writeCell(writer, xCnt, yCnt, (data * Compatible.gTypeFactorList[(int)MainForm.settings.config.csvSettings.gType]).ToString(Compatible.gTypeFormatList[(int)MainForm.settings.config.csvSettings.gType]));
                         xCnt++;
@@ -583,10 +583,10 @@ namespace GTrace
                 foreach (double data in record.data)
                 {
                     xAxisCnt++;
-                    if (!MainForm.settings.config.csvSettings.putResultant && xAxisCnt == 3) continue;
-                    if (!MainForm.settings.config.csvSettings.putTemp && xAxisCnt == 4) continue;
-                    if (!MainForm.settings.config.csvSettings.putHumidity && xAxisCnt == 5) continue;
-                    if (xAxisCnt <= 3)
+                    if (!MainForm.settings.config.csvSettings.putResultant && xAxisCnt == GraphColumn.RESULTANT) continue;
+                    if (!MainForm.settings.config.csvSettings.putTemp && xAxisCnt == GraphColumn.TEMP) continue;
+                    if (!MainForm.settings.config.csvSettings.putHumidity && xAxisCnt == GraphColumn.HUMIDITY) continue;
+                    if (xAxisCnt <= GraphColumn.RESULTANT)
                         writer.Write((data * Compatible.gTypeFactorList[(int)MainForm.settings.config.csvSettings.gType]).ToString(Compatible.gTypeFormatList[(int)MainForm.settings.config.csvSettings.gType]) + ",");
                     else
                         writer.Write(data.ToString("0.000") + ",");

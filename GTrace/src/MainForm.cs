@@ -762,7 +762,7 @@ namespace GTrace
         /// </summary>
         private void topPanel_Paint(object sender, PaintEventArgs e)
         {
-            SolidBrush mySolidBrush = new SolidBrush(MainForm.settings.config.colors2[3]);
+            SolidBrush mySolidBrush = new SolidBrush(MainForm.settings.config.colors2[StartMenuColor.BACKGROUND]);
             e.Graphics.FillRectangle(mySolidBrush, e.Graphics.VisibleClipBounds);
             mySolidBrush.Dispose();
         }
@@ -815,7 +815,7 @@ namespace GTrace
         /// </summary>
         private void dockPanel_Paint(object sender, PaintEventArgs e)
         {
-            SolidBrush mySolidBrush = new SolidBrush(MainForm.settings.config.colors2[3]);
+            SolidBrush mySolidBrush = new SolidBrush(MainForm.settings.config.colors2[StartMenuColor.BACKGROUND]);
             e.Graphics.FillRectangle(mySolidBrush, e.Graphics.VisibleClipBounds);
             mySolidBrush.Dispose();
         }

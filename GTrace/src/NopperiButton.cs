@@ -205,7 +205,7 @@ namespace NopperiControls
             e.Graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
             bgBrush.Dispose();
 
-            Color f = MainForm.settings.config.colors2[3];
+            Color f = MainForm.settings.config.colors2[StartMenuColor.BACKGROUND];
             // Border is the per-channel average of the background and the config colour, e.g. 193
             // and 61 give 127.
             Pen borderPen = new Pen(Color.FromArgb((bg.R + f.R) / 2, (bg.G + f.G) / 2, (bg.B + f.B) / 2));

@@ -341,37 +341,37 @@ namespace GTrace
 
                     switch (i)
                     {
-                        case 0:
+                        case GraphColumn.X:
                             if (r.max != Double.MaxValue)
                                 textBox_xLess.Text = r.max.ToString();
                             if(r.min != Double.MinValue)
                                 textBox_xMore.Text = r.min.ToString();
                             break;
-                        case 1:
+                        case GraphColumn.Y:
                             if (r.max != Double.MaxValue)
                                 textBox_yLess.Text = r.max.ToString();
                             if (r.min != Double.MinValue)
                                 textBox_yMore.Text = r.min.ToString();
                             break;
-                        case 2:
+                        case GraphColumn.Z:
                             if (r.max != Double.MaxValue)
                                 textBox_zLess.Text = r.max.ToString();
                             if (r.min != Double.MinValue)
                                 textBox_zMore.Text = r.min.ToString();
                             break;
-                        case 3:
+                        case GraphColumn.RESULTANT:
                             if (r.max != Double.MaxValue)
                                 textBox_rLess.Text = r.max.ToString();
                             if (r.min != Double.MinValue)
                                 textBox_rMore.Text = r.min.ToString();
                             break;
-                        case 4:
+                        case GraphColumn.TEMP:
                             if (r.max != Double.MaxValue)
                                 textBox_tLess.Text = r.max.ToString();
                             if (r.min != Double.MinValue)
                                 textBox_tMore.Text = r.min.ToString();
                             break;
-                        case 5:
+                        case GraphColumn.HUMIDITY:
                             if (r.max != Double.MaxValue)
                                 textBox_hLess.Text = r.max.ToString();
                             if (r.min != Double.MinValue)

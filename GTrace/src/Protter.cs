@@ -512,7 +512,7 @@ namespace GTrace
                 for (int i = 0; i < pens.Length; i++)
                 {
                     pens[i] = new Pen(MainForm.settings.getColumnColor(i),
-                        ((int)lType == 0) ? 1f : 2f);
+                        (lType == LineType.THIN) ? 1f : 2f);
 
                     // Monochrome print makes every pen black and tells the columns apart by the
                     // configured width multiplier and dash style.
@@ -583,7 +583,7 @@ namespace GTrace
                                 double v2 = this.logList[startIndex + 1].data[c];
 
                                 //エラー値は除外
-                                if (c == 4)
+                                if (c == GraphColumn.TEMP)
                                 {
                                     // -1000 for temperature and -1 for humidity are error values.
                                     // A segment is dropped when either of its records holds the
@@ -593,7 +593,7 @@ namespace GTrace
                                     v1 /= this.tempScale;
                                     v2 /= this.tempScale;
                                 }
-                                else if (c == 5)
+                                else if (c == GraphColumn.HUMIDITY)
                                 {
                                     if (v1 == -1 || v2 == -1) continue;
                                     v1 /= this.humidScale;
@@ -672,12 +672,12 @@ namespace GTrace
                                 if (!this.owner.getGraphColumnVisible(c)) continue;
                                 if (soloColumnNo != -1 && c != soloColumnNo) continue;
 
-                                if (c == 4) //temp
+                                if (c == GraphColumn.TEMP) //temp
                                 {
                                     if (actData[c] == -1000) { continue; }
                                     actData[c] = actData[c] / this.tempScale;
                                 }
-                                else if (c == 5) //humid
+                                else if (c == GraphColumn.HUMIDITY) //humid
                                 {
                                     if (actData[c] == -1) { continue; }
                                     actData[c] = actData[c] / this.humidScale;
@@ -1041,7 +1041,7 @@ namespace GTrace
                             if (tick < 0) continue;
 
                             /*  時刻 = 最初のログの時刻 + 目盛り何回か */
-                            DateTime begun = (int)MainForm.settings.config.timeType != 0 ? new DateTime() : start;
+                            DateTime begun = MainForm.settings.config.timeType != TimeType.TIME ? new DateTime() : start;
                             // A timeline tick times minInterval gives seconds. When timeType is
                             // not 0, the base is the default DateTime, so the label shows elapsed
                             // time instead of the clock.
@@ -1084,7 +1084,7 @@ namespace GTrace
                                 // In elapsed mode the day count is Day-1, so 90000 s (Day 2) shows
                                 // as "1" plus the days text. prev starts as the default DateTime,
                                 // so this compares against day 1 until the first label is drawn.
-                                g.DrawString((int)MainForm.settings.config.timeType == 0 ?
+                                g.DrawString(MainForm.settings.config.timeType == TimeType.TIME ?
                                     newTime.ToString("yy-MM-dd") :
                                     (newTime.Day - 1) + Properties.Resources.str_Compatible_Days + " + ", font, Brushes.Black, //そのまま
                                     new PointF(0,     //x座標

@@ -480,21 +480,21 @@ namespace GTrace {
             foreach (Control item in tableLayoutPanel.Controls) {
                 NopperiButton button = item as NopperiButton;
                 if (button != null) {
-                    button.BackgroundColor = cs[0];
-                    button.OverColor = cs[1];
-                    button.PressedColor = cs[2];
-                    button.ForeColor = cs[4];
-                    button.DisabledColor= cs[2];
+                    button.BackgroundColor = cs[StartMenuColor.BUTTON];
+                    button.OverColor = cs[StartMenuColor.BUTTON_OVERED];
+                    button.PressedColor = cs[StartMenuColor.BUTTON_PUSHED];
+                    button.ForeColor = cs[StartMenuColor.BUTTON_TEXT];
+                    button.DisabledColor= cs[StartMenuColor.BUTTON_DISABLED];
                 } else {
                     NopperiLabel label = item as NopperiLabel;
                     if (label != null) {
-                        label.BackgroundColor = cs[3];
-                        label.ForeColor = cs[5];
+                        label.BackgroundColor = cs[StartMenuColor.GUIDE];
+                        label.ForeColor = cs[StartMenuColor.GUIDE_TEXT];
                     }
                 }
             }
-            tableLayoutPanel.BackColor = cs[3];
-            this.BackColor = cs[3];
+            tableLayoutPanel.BackColor = cs[StartMenuColor.BACKGROUND];
+            this.BackColor = cs[StartMenuColor.BACKGROUND];
             tableLayoutPanel.Refresh();
         }
 

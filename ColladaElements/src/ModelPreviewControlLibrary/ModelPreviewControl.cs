@@ -246,7 +246,7 @@ namespace ModelPreviewControlLibrary
             {
                 // Converts the frame counter to seconds at 60 frames per second. For example,
                 // frame 30 is 0.5 s.
-                AnimateSkeleton(((float)frame) / 60.0f);
+                AnimateSkeleton((float)frame / ModelLoader.FramePerSecond);
                 ColladaProcessor.Matrix44[] bonePoses = new ColladaProcessor.Matrix44[processor.Skelton.Count];
                 bonePoses = SetupBones();
                 ColladaProcessor.Matrix44[] skinningMatices = new ColladaProcessor.Matrix44[bonePoses.Length];
