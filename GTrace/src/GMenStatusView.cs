@@ -34,8 +34,7 @@ protected override void OnPaint(PaintEventArgs e)
 
 	// 描画準備
 	float h = 0f;
-	foreach (float f in heightList) {
-		float t = (float)f;
+	foreach (float t in heightList) {
 		h += t;
 	}
 	// The 1 px subtracted keeps the last row's bottom edge inside the client area.
@@ -58,8 +57,7 @@ protected override void OnPaint(PaintEventArgs e)
 	SolidBrush brushR = new SolidBrush(MainForm.settings.config.colors2[StartMenuColor.BACKGROUND]);
 	SolidBrush brushL = new SolidBrush(Color.FromArgb(fillAlpha, MainForm.settings.config.colors2[StartMenuColor.STATUS]));
 	Pen pen = new Pen(MainForm.settings.config.colors2[StartMenuColor.BACKGROUND]);
-	foreach (float f in heightList) {
-		float t = (float)f;
+	foreach (float t in heightList) {
 		// Only spacer rows fail this test, and they only advance h. cnt counts drawn rows alone,
 		// so adding or removing a weight shifts every label below it.
 		if (t != 0.5f) {
@@ -71,7 +69,7 @@ protected override void OnPaint(PaintEventArgs e)
 			if (wt <= 0 || dth <= 0) break;
 
 			// 背景を左からの色に塗りつぶし
-			g.FillRectangle(brushL, 0f, (float)h * rate, (float)this.Width, dth);
+			g.FillRectangle(brushL, 0f, h * rate, this.Width, dth);
 			g.DrawLine(pen, 0f, ht, wt, ht);
 			// The right half is inset by 1 px on each side so the divider line and the left fill
 			// stay visible around it.

@@ -55,7 +55,7 @@ namespace GTrace
             this.setStatusDataViewText("");         //ステータスバーのクリア
 
 
-            this.serialPort = (CustomSerialPort)new CustomSerialPort();
+            this.serialPort = new CustomSerialPort();
             this.startMenu.owner = this;
 
             this.dataView.owner = this;//各フォームは親としてメインフォームを参照する

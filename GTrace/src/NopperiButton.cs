@@ -294,7 +294,7 @@ namespace NopperiControls
                 SizeF textSubSize = e.Graphics.MeasureString(SubTextForMultiLang, fontSub);
 
                 // Disabled text keeps ForeColor's RGB with alpha 127.
-                SolidBrush textBrush = Enabled ? new SolidBrush(ForeColor) : new SolidBrush(Color.FromArgb(127, (int)ForeColor.R, (int)ForeColor.G, (int)ForeColor.B));
+                SolidBrush textBrush = Enabled ? new SolidBrush(ForeColor) : new SolidBrush(Color.FromArgb(127, ForeColor.R, ForeColor.G, ForeColor.B));
 
                 // With a caption, both lines move down by a quarter of the height difference
                 // between main text and caption.

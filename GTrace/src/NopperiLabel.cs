@@ -73,7 +73,7 @@ namespace NopperiControls
 			if (null != this.Image) {
 				// Image scale so its height is 80% of the label: a 50px label and 25px image give
 				// rate 1.6.
-				imageRate = (float)this.Height / (float)this.Image.Height * 0.8f;
+				imageRate = (float)this.Height / this.Image.Height * 0.8f;
 				imageWidth = this.Image.Width*imageRate;				
 			}
 

@@ -46,7 +46,7 @@ namespace GTrace
             domainUpDown_frequency.SelectedIndex = 0;
 
             if (profile.id != 0)
-                numericUpDown_no.Value = (decimal)profile.id;
+                numericUpDown_no.Value = profile.id;
             // Stays disabled until a stored profile is selected.
             button_delete.Enabled = false;
         }
@@ -318,8 +318,6 @@ namespace GTrace
                 case 1:
                     // No.
 
-                    ComponentResourceManager resouces = new ComponentResourceManager(typeof(ProfileEditor));
-
                     //ファームウェアバージョン依存
                     button_getGmenSettings.Enabled = MainForm.stat == ConnectStatus.CONNECTED;
                     // The No. help depends on the model, matching the 1–255 and 1–99 ranges set in
@@ -550,7 +548,7 @@ namespace GTrace
             if (numericUpDown_no.Maximum < entry.id)
                 numericUpDown_no.Value = numericUpDown_no.Maximum;
             else
-                numericUpDown_no.Value = (decimal)entry.id;
+                numericUpDown_no.Value = entry.id;
 
             //Threshold
             // Endless left on would zero the threshold when detect changes; set again below.

@@ -693,7 +693,7 @@ namespace GTrace
                                 // capped at 32. With width 800, maxDataNum 1000 and minTicks 10,
                                 // that gives 3.2 px. This overwrites the pen width chosen above.
                                 float magic = Math.Min(
-                                    (float)graphWidth / (float)maxDataNum * this.logList.minTicks * 0.4f,
+                                    (float)graphWidth / maxDataNum * this.logList.minTicks * 0.4f,
                                     32f);
                                 pens[c].Width = magic;
 
@@ -780,11 +780,11 @@ namespace GTrace
                                     {
                                         if (s1MaxEnable)
                                         {
-                                            linePoints.Add(new PointF((float)(xPos / 4), s1Max));
+                                            linePoints.Add(new PointF(xPos / 4, s1Max));
                                         }
                                         if (s2MaxEnable && s1Max != s2Max)
                                         {
-                                            linePoints.Add(new PointF((float)(xPos / 4), s2Max));
+                                            linePoints.Add(new PointF(xPos / 4, s2Max));
                                         }
                                         xPos = (int)(p.X * 4);
                                         s1Max = 0;
@@ -1144,7 +1144,7 @@ namespace GTrace
             this.hScrollBar.Maximum = (int)(logList.lastTick / hScrollResolution);
             // With lastTick 10000 and resolution 10, Maximum becomes 999. LargeChange is the
             // visible span in resolution steps.
-            this.hScrollBar.Maximum = Math.Max(0, (int)this.hScrollBar.Maximum - 1);
+            this.hScrollBar.Maximum = Math.Max(0, this.hScrollBar.Maximum - 1);
             this.hScrollBar.SmallChange = 1;
             this.hScrollBar.LargeChange = (int)(this._maxDataNum / hScrollResolution);
             this.hScrollBar.Value = Math.Min((int)(this.drawStartIndex / this.hScrollResolution), this.hScrollBar.Maximum);
@@ -1224,7 +1224,7 @@ namespace GTrace
             // While the page spans more than twice maxGravity, the bar is disabled and its value
             // changes are ignored.
             this.vScrollCenter = 
-                (int)this.vScrollBar.Value + (int)this.vScrollBar.LargeChange / 2;
+                this.vScrollBar.Value + this.vScrollBar.LargeChange / 2;
             this.rePaint();
         }
 
@@ -1317,7 +1317,7 @@ namespace GTrace
                 // The highlight is drawn when it lies up to lineWidth past either edge, so a
                 // marker at the border stays partly visible.
                 int hilightX = 
-                    (int)((float)graphWidth / (float)this.maxDataNum * 
+                    (int)((float)graphWidth / this.maxDataNum * 
                     (this.selectedIndex - this.drawStartIndex));
                 if (hilightX > -lineWidth && hilightX < graphWidth + lineWidth)
                 {

@@ -431,7 +431,7 @@ namespace ColladaProcessor
                 // count. This assumes each input has a distinct offset.
                 int maxOffset = triangles.Input.Count;
                 // For example, 10 triangles give 30 vertices.
-                mesh.VertexCount = (int)triangles.Count * 3;
+                mesh.VertexCount = triangles.Count * 3;
 
                 // POSITION
                 // 버텍스 타입
@@ -445,7 +445,7 @@ namespace ColladaProcessor
                     List<Vector3> positions = new List<Vector3>();
                     int stride = (int)positionSemanticInput.Source.TechniqueCommon.Accessor.Stride;
                     for (int i = 0;
-                              i < (long)positionSemanticInput.Source.TechniqueCommon.Accessor.Count;
+                              i < positionSemanticInput.Source.TechniqueCommon.Accessor.Count;
                               i++)
                     {
                         Vector3 position = new Vector3();
@@ -505,7 +505,7 @@ namespace ColladaProcessor
                     List<Vector3> normals = new List<Vector3>();
                     int stride = (int)normalSemanticInput.Source.TechniqueCommon.Accessor.Stride;
                     for (int i = 0;
-                              i < (long)normalSemanticInput.Source.TechniqueCommon.Accessor.Count;
+                              i < normalSemanticInput.Source.TechniqueCommon.Accessor.Count;
                               i++)
                     {
                         Vector3 normal = new Vector3();
@@ -530,7 +530,7 @@ namespace ColladaProcessor
                     List<Vector2> texcoords = new List<Vector2>();
                     int stride = (int)texcoordSemanticInput.Source.TechniqueCommon.Accessor.Stride;
                     for (int i = 0;
-                              i < (long)texcoordSemanticInput.Source.TechniqueCommon.Accessor.Count;
+                              i < texcoordSemanticInput.Source.TechniqueCommon.Accessor.Count;
                               i++)
                     {
                         Vector2 texcoord = new Vector2();
@@ -556,7 +556,7 @@ namespace ColladaProcessor
                     // At least four floats per colour are read, so the stride must be 4 or more.
                     int stride = (int)colorSemanticInput.Source.TechniqueCommon.Accessor.Stride;
                     for (int i = 0;
-                              i < (long)colorSemanticInput.Source.TechniqueCommon.Accessor.Count;
+                              i < colorSemanticInput.Source.TechniqueCommon.Accessor.Count;
                               i++)
                     {
                         float r = colorSemanticInput.Source.FloatArray[stride * i + 0];
@@ -590,7 +590,7 @@ namespace ColladaProcessor
                     {
                         int offset = colorSemanticInput.Offset;
                         int pos = triangles.P.Primitives[i * maxOffset + offset];
-                        mesh.Colors[i] = (int)colors[pos];
+                        mesh.Colors[i] = colors[pos];
                     }
                 }
 

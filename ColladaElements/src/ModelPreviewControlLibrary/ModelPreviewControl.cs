@@ -221,15 +221,11 @@ namespace ModelPreviewControlLibrary
             float top = processor.Top;
             float back = processor.Back;
             float front = processor.Front;
-            float touchLeft= Math.Abs(left);
-            float touchRight = Math.Abs(right);
-            float touchBottom = Math.Abs(bottom);
-            float touchTop = Math.Abs(top);
             float touchBigDepth= Math.Abs(back) + Math.Abs(front);
 
             GL.Viewport(0, 0, w, h);
             // If the control's height is 0, the aspect ratio becomes an infinite or NaN double.
-            Glu.Perspective(45.0, (double)w / (double)h, 0.1, 100.0);
+            Glu.Perspective(45.0, (double)w / h, 0.1, 100.0);
             Glu.LookAt(
                 (left + right) / 2.0, (bottom + top) / 2.0, touchBigDepth,
                 (left + right) / 2.0, (bottom + top) / 2.0, 0,
@@ -247,12 +243,10 @@ namespace ModelPreviewControlLibrary
                 // Converts the frame counter to seconds at 60 frames per second. For example,
                 // frame 30 is 0.5 s.
                 AnimateSkeleton((float)frame / ModelLoader.FramePerSecond);
-                ColladaProcessor.Matrix44[] bonePoses = new ColladaProcessor.Matrix44[processor.Skelton.Count];
-                bonePoses = SetupBones();
+                ColladaProcessor.Matrix44[] bonePoses = SetupBones();
                 ColladaProcessor.Matrix44[] skinningMatices = new ColladaProcessor.Matrix44[bonePoses.Length];
                 for (int i = 0; i < skinningMatices.Length; i++)
                 {
-                    skinningMatices[i] = new ColladaProcessor.Matrix44();
                     // The skinning matrix takes a vertex from bind space to the current pose:
                     // inverse bind pose first, then the posed bone transform.
                     skinningMatices[i] = bonePoses[i] *
@@ -276,14 +270,13 @@ namespace ModelPreviewControlLibrary
                         for (int i = 0; i < length; ++i)
                         {
                             //j index(ボーン番号)
-                            int j1 = (int)((byte)(mesh.Indices[i]));
-                            int j2 = (int)((byte)(mesh.Indices[i] >> 8));
-                            int j3 = (int)((byte)(mesh.Indices[i] >> 16));
-                            int j4 = (int)((byte)(mesh.Indices[i] >> 24));
-                            ColladaProcessor.Matrix44 m = new ColladaProcessor.Matrix44();
+                            int j1 = (byte)mesh.Indices[i];
+                            int j2 = (byte)(mesh.Indices[i] >> 8);
+                            int j3 = (byte)(mesh.Indices[i] >> 16);
+                            int j4 = (byte)(mesh.Indices[i] >> 24);
                             // Blends the four bone matrices by the vertex weights. The result is
                             // only a proper transform when the weights add up to 1.
-                            m =
+                            ColladaProcessor.Matrix44 m =
                                mesh.Weights[i].X * skinningMatices[j1] +
                                mesh.Weights[i].Y * skinningMatices[j2] +
                                mesh.Weights[i].Z * skinningMatices[j3] +
