@@ -56,12 +56,12 @@ namespace GTrace {
 				serialPort.NewLine = "\n";
 				serialPort.ReadLine();
 				for (int counter = 0; counter < list.gMenInfo.count; counter++) {
-					int counter2 = 0;
+					int pollCount = 0;
 					// Polls in steps of at least 1 ms for up to 0xFFFF rounds, which is about 65
 					// seconds or more.
 					while (serialPort.BytesToRead < 19) {
-						counter2++;
-						if (counter2 >= TIMEOUT) {
+						pollCount++;
+						if (pollCount >= TIMEOUT) {
 							String msg = Properties.Resources.str_GetDataDialog_Error + Properties.Resources.str_GetDataDialog_Separator + Properties.Resources.str_GetDataDialog_ReadTimeout;
 							Console.WriteLine(msg);
 							throw new System.Exception(msg);

@@ -827,7 +827,7 @@ namespace GTrace
         {
             // The size from before the dialog is kept so normalizeColumnSize can compare it with
             // whatever the dialog saved.
-            FontSize og = MainForm.settings.config.fontSize;        //　原本のフォントサイズ情報を参照
+            FontSize oldFontSize = MainForm.settings.config.fontSize;        //　原本のフォントサイズ情報を参照
 
             PreferenceDialog dlg = new PreferenceDialog();
             dlg.StartPosition = FormStartPosition.CenterParent;
@@ -839,7 +839,7 @@ namespace GTrace
 
             this.dataView.normalizeToolbarIconSize();
             this.dataView.setFont();
-            this.dataView.normalizeColumnSize(og);
+            this.dataView.normalizeColumnSize(oldFontSize);
             this.dataView.normalizeCheckBoxPosition();
             this.dataView.setCheckBoxR(settings.config.showResultant);
             this.startMenu.applyCustomColor();

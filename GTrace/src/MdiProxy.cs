@@ -334,13 +334,11 @@ namespace GTrace
         /// </summary>
         private TabPage findTab(int index)
         {
-            TabPage tp;
             foreach (TabPage p in tabControl.TabPages)
             {
                 if (p.Tag != null && (int)p.Tag == index)
                 {
-                    tp = p;
-                    return tp;
+                    return p;
                 }
             }
             return null;
@@ -686,8 +684,8 @@ namespace GTrace
             {
                 return null;
             }
-            TabPage te = tabControl.TabPages[currentIndex + 1];
-            return dataViewList[(int)te.Tag].getDataList();
+            TabPage nextTab = tabControl.TabPages[currentIndex + 1];
+            return dataViewList[(int)nextTab.Tag].getDataList();
         }
 
         private void checkBox_transparent_MouseClick(object sender, MouseEventArgs e)

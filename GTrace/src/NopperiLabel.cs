@@ -60,14 +60,10 @@ namespace NopperiControls
 		protected override void OnPaint(PaintEventArgs e)
 		{			
 			// pintar el panel que queremos pintar
-			Brush b1 = new System.Drawing.SolidBrush(this.backgroundColor);
-			e.Graphics.FillRectangle(b1,0,0, this.Width, this.Height);
-			b1.Dispose();
+			Brush bgBrush = new System.Drawing.SolidBrush(this.backgroundColor);
+			e.Graphics.FillRectangle(bgBrush,0,0, this.Width, this.Height);
+			bgBrush.Dispose();
 		
-			int sp = 60;
-			Pen p = new Pen(Color.FromArgb((this.backgroundColor.R+sp)/2, (this.backgroundColor.G+sp)/2, (this.backgroundColor.B+sp)/2));
-			p.Dispose();
-
 			float imageWidth=0;
 			float imageRate=0;
 			if (null != this.Image) {
@@ -90,21 +86,19 @@ namespace NopperiControls
 					displayfont.Dispose();
 					displayfont = new Font(this.Font.FontFamily, this.fontSize * MainForm.width/880);
 				}
-				SizeF sp2 = e.Graphics.MeasureString(this.Text, displayfont);
+				SizeF textSize = e.Graphics.MeasureString(this.Text, displayfont);
 				xOffset=0;
 				if (this.TextAlign == System.Drawing.ContentAlignment.MiddleCenter) {
-					Size sp3 = this.ClientSize;
 					// Centres text and image together as one block, so the text starts at
 					// imageWidth plus half the spare width.
-					xOffset = (int)( (sp3.Width - sp2.Width - imageWidth)/2);
+					xOffset = (int)( (this.ClientSize.Width - textSize.Width - imageWidth)/2);
 				}
 				else if (this.TextAlign == System.Drawing.ContentAlignment.BottomRight) {
-					Size sp3 = this.ClientSize;
-					xOffset = (int)( (sp3.Width/2+2 - imageWidth));
+					xOffset = (int)( (this.ClientSize.Width/2+2 - imageWidth));
 				}
 				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 				System.Drawing.SolidBrush textBrush = new System.Drawing.SolidBrush(this.ForeColor);
-				e.Graphics.DrawString(this.Text, displayfont, textBrush, imageWidth+xOffset, (this.ClientSize.Height-sp2.Height)/2);
+				e.Graphics.DrawString(this.Text, displayfont, textBrush, imageWidth+xOffset, (this.ClientSize.Height-textSize.Height)/2);
 				textBrush.Dispose();
 				displayfont.Dispose();
 			}

@@ -730,9 +730,9 @@ namespace GTrace
 
                     //先頭のリストのインデックスを調べる
                     int firstIndex = 0;
-                    foreach (List<PointF> columnLines1 in lines)
+                    foreach (List<PointF> columnLines in lines)
                     {
-                        if (columnLines1.Count != 0) break;
+                        if (columnLines.Count != 0) break;
                         firstIndex++;
                     }
                     if (firstIndex < lines.Length)
@@ -1057,7 +1057,7 @@ namespace GTrace
                             }
 
                             //収まったところで描画
-                            System.Drawing.Drawing2D.GraphicsState fz = g.Save();
+                            System.Drawing.Drawing2D.GraphicsState beforeRotation = g.Save();
 
                             // The text is rotated -90 degrees, so the rotated X runs down the
                             // margin and Y runs along the time axis. The shift by -bm and the X
@@ -1093,7 +1093,7 @@ namespace GTrace
 
                             prev = newTime;
 
-                            g.Restore(fz);
+                            g.Restore(beforeRotation);
                         }
                     }
                     g.RotateTransform(90f);

@@ -187,8 +187,7 @@ namespace ColladaElements
         public static bool MatchName(XElement elem, string name)
         {
             // Compares only the local name, ignoring namespace and case.
-            bool r = elem.Name.LocalName.Equals(name, StringComparison.OrdinalIgnoreCase);
-            return r;
+            return elem.Name.LocalName.Equals(name, StringComparison.OrdinalIgnoreCase);
         }
 
 
